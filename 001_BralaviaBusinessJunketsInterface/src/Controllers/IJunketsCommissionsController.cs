@@ -26,5 +26,6 @@ public interface IJunketsCommissionsController
     /// Lookup by junket, as opposed to by commission key.
     /// </summary>
     [PublicAPI] IInteractor<GetJunketsCommissionsByJunketIdInDto, GetJunketsCommissionsByJunketIdOutDto> GetJunketsCommissionsByJunketId { get; }
+    [PublicAPI] IInteractor<GetCommissionsByFlyerIdInDto, GetCommissionsByFlyerIdOutDto> GetCommissionsByFlyerId { get; }
 
 }

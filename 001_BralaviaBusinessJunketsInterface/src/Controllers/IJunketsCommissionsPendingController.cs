@@ -33,4 +33,5 @@ public interface IJunketsCommissionsPendingController
     /// Only Remove uses an action interactor, so it is the one operation with no result.
     /// </summary>
     [PublicAPI] IInteractorAction<RemoveJunketsCommissionsPendingInDto> RemoveJunketsCommissionsPending { get; }
+    [PublicAPI] IInteractor<GetBlockJunketsCommissionsPendingOutDto> GetBlockJunketsCommissionsPending { get; }
 }

@@ -23,6 +23,8 @@ public interface IJunketsController
     [PublicAPI] IInteractor<ExistsJunketInDto, ExistsJunketOutDto> ExistJunket { get; }
     [PublicAPI] IInteractor<GetQueryJunketByReportTypeInDto, GetQueryJunketByReportTypeOutDto> GetQueryJunketByReportType { get; }
     [PublicAPI] IInteractor<GetQueryJunketSelInDto, GetQueryJunketSelOutDto> GetQueryJunketSel { get; }
+    [PublicAPI] IInteractor<GetAllJunketsOutDto> GetAll { get; }
+    [PublicAPI] IInteractor<IsAccountCreatedInJunketActiveInDto, IsAccountCreatedInJunketActiveOutDto> IsAccountCreatedInJunketActive { get; }
 
     #region JunketData
 

@@ -16,7 +16,7 @@ public interface IJunketsFlyersController
 {
     [PublicAPI] IInteractor<AddFlyersInDto, AddFlyersOutDto> AddFlyers { get; }
     [PublicAPI] IInteractor<GetJunketsFlyersByIdInDto, GetJunketsFlyersByIdOutDto> GetFlyersById { get; }
-    [PublicAPI] IInteractor<UpdateJunketsFlyersInDto, UpdateJunketsFlyersOutDto> UpdateFlyers { get; }
+    [PublicAPI] IInteractorAction<UpdateJunketsFlyersInDto> UpdateFlyers { get; }
     [PublicAPI] IInteractorAction<RemoveJunketsFlyersInDto> RemoveJunketsFlyers { get; }
 
 
@@ -36,4 +36,9 @@ public interface IJunketsFlyersController
     /// Lists the flyers for a junket, though the member is named GetFlyersToJunket.
     /// </summary>
     [PublicAPI] IInteractor<GetFlyersByJunketIdInDto, GetFlyersByJunketIdOutDto> GetFlyersToJunket { get; }
+    [PublicAPI] IInteractor<GetJunketFlyersAndFlagsInDto, GetJunketFlyersAndFlagsOutDto> GetJunketFlyersAndFlags { get; }
+    [PublicAPI] IInteractor<GetQueryJunketsFlyersReportInDto, GetQueryJunketsFlyersReportOutDto> GetQueryJunketsFlyersReport { get; }
+    [PublicAPI] IInteractor<GetJunketFlyerByJunketCodeInDto, GetJunketFlyerByJunketCodeOutDto> GetJunketFlyerByJunketCode { get; }
+    [PublicAPI] IInteractor<GetJunketFlyerDataInDto, GetJunketFlyerDataOutDto> GetJunketFlyerData { get; }
+    [PublicAPI] IInteractor<AccountHasValidFlyerFlagInDto, AccountHasValidFlyerFlagOutDto> AccountHasValidFlyerFlag { get; }
 }

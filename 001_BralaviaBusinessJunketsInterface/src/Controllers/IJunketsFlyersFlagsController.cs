@@ -19,9 +19,9 @@ public interface IJunketsFlyersFlagsController
     [PublicAPI] IInteractor<UpdateJunketsFlyersFlagsInDto, UpdateJunketsFlyersFlagsOutDto> UpdateFlagsInteractor { get; }
     [PublicAPI] IInteractorAction<RemoveJunketsFlyersFlagsInDto> RemoveJunketsFlyersFlags { get; }
     /// <summary>
-    /// Returns a sequence because one flyer can carry many flags.
+    /// Each value is one flag; a flyer with many flags gives many values.
     /// </summary>
-    [PublicAPI] IInteractor<GetJunketsFlyersFlagsByFlyerIdInDto, IEnumerable<GetJunketsFlyersFlagsByFlyerIdOutDto>> GetFlagsByFlyerId { get; }
+    [PublicAPI] IInteractor<GetJunketsFlyersFlagsByFlyerIdInDto, GetJunketsFlyersFlagsByFlyerIdOutDto> GetFlagsByFlyerId { get; }
     /// <summary>
     /// Removes every flag tied to a flyer in one call.
     /// </summary>

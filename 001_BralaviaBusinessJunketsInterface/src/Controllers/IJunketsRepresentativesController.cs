@@ -31,4 +31,7 @@ public interface IJunketsRepresentativesController
     /// </summary>
     [PublicAPI] IInteractor<GetAllJunketsRepresentativesInDto, IEnumerable<GetAllJunketsRepresentativesOutDto>> GetAllJunketsRepresentatives { get; }
       [PublicAPI] IInteractor<GetJunketRepresentativeByJunketIdInDto, GetJunketRepresentativeByJunketIdOutDto> GetJunketRepresentativeByJunketId { get; }
+    [PublicAPI] IInteractor<GetQueryRepresentativesInDto, GetQueryRepresentativesOutDto> GetQueryRepresentatives { get; }
+    [PublicAPI] IInteractor<GetAllJunketsRepresentativesOutDto> GetAll { get; }
+    [PublicAPI] IInteractor<AddJunketRepresentativesDataInDto, AddJunketRepresentativesDataOutDto> AddJunketRepresentativesData { get; }
 }

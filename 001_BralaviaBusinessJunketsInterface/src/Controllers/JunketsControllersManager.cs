@@ -38,4 +38,6 @@ public static class JunketsControllersManager
     /// same way.
     /// </summary>
     public static IHelpersController HelpersController => AppHelper.ResolveController<IHelpersController>();
+
+    public static IProcessesController ProcessesController => AppHelper.ResolveController<IProcessesController>();
 }

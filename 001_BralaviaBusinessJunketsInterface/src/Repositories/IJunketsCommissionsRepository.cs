@@ -14,5 +14,9 @@ public interface IJunketsCommissionsRepository : IWriteRepository<JunketsCommiss
     /// Returns the commissions tied to the junket in the filter.
     /// </summary>
     RepositoryResult<JunketsCommissions> GetByJunketId(GetJunketsCommissionsByJunketIdFilter filter);
+    /// <summary>
+    /// Returns the commissions of the junket that owns the flyer in the filter.
+    /// </summary>
+    RepositoryResult<JunketsCommissions> GetCommissionsByFlyerId(GetCommissionsByFlyerIdFilter filter);
 
 }

@@ -15,8 +15,19 @@ public interface IJunketsFlyersRepository : IWriteRepository<JunketsFlyers>, IRe
     /// </summary>
     RepositoryResult<bool> ExistCodeFlyer(ExistCodeFlyerFilter filter);
     /// <summary>
-    /// Despite the Set prefix, it returns flyers and backs the controller lookup of flyers by
-    /// junket.
+    /// Returns the flyers of the junket and backs the controller lookup of flyers by junket.
     /// </summary>
-    RepositoryResult<JunketsFlyers> SetFlyersToJunket (SetFlyersToJunketFilter model);
+    RepositoryResult<JunketsFlyers> GetFlyersToJunket (SetFlyersToJunketFilter model);
+    /// <summary>
+    /// Returns the flyer with the model's Id, with the name of its promotion.
+    /// </summary>
+    RepositoryResult<JunketsFlyersExt> GetJunketFlyerById(JunketsFlyersExt model);
+    /// <summary>
+    /// Returns the flyer with the filter's code, for a junket active in the filter's period.
+    /// </summary>
+    RepositoryResult<JunketsFlyersExt> GetJunketFlyerByJunketCode(GetJunketFlyerByJunketCodeFilter filter);
+    /// <summary>
+    /// True when the account holds a valid flyer flag for the filter's period.
+    /// </summary>
+    RepositoryResult<bool> AccountHasValidFlyerFlag(AccountHasValidFlyerFlagFilter filter);
 }

@@ -18,4 +18,8 @@ public interface IJunketsRepository : IWriteRepository<Domain.Entities.Junkets>,
     /// Existence check returning bool, so no entity is loaded.
     /// </summary>
     RepositoryResult<bool> ExistJunket(ExistJunketFilter filter);
+    /// <summary>
+    /// True when the account was created after the start of the junket and the junket is active.
+    /// </summary>
+    RepositoryResult<bool> IsAccountCreatedInJunketActive(IsAccountEnrolledInJunketFilter filter);
 }

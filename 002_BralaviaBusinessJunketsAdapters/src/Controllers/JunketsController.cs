@@ -16,7 +16,7 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
         public IInteractor<AddJunketsInDto, AddJunketsOutDto> AddJunkets { get; }
         public IInteractor<GetJunketByIdInDto, GetJunketByIdOutDto> GetJunketById { get; }
         public IInteractor<UpdateJunketsInDto, UpdateJunketsOutDto> UpdateJunkets { get; }
-        public IInteractor<GetAllJunketsByFilterInDto, GetAllJunketsByFilterOutDto> GetAllJunketsByFilter { get; }
+        public IInteractor<GetAllJunketsInDto, GetAllJunketsOutDto> GetAllJunkets { get; }
         public IInteractor<ExistsJunketInDto, ExistsJunketOutDto> ExistJunket { get; }
         public IInteractor<GetQueryJunketByReportTypeInDto, GetQueryJunketByReportTypeOutDto> GetQueryJunketByReportType { get; }
         public IInteractor<GetQueryJunketSelInDto, GetQueryJunketSelOutDto> GetQueryJunketSel { get; }
@@ -37,7 +37,7 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
         public JunketsController(IInteractor<AddJunketsInDto, AddJunketsOutDto> addJunketsInteractor,
             IInteractor<GetJunketByIdInDto, GetJunketByIdOutDto> getJunketByIdInteractor,
             IInteractor<UpdateJunketsInDto, UpdateJunketsOutDto> updateJunketsInteractor,
-            IInteractor<GetAllJunketsByFilterInDto, GetAllJunketsByFilterOutDto> getAllJunketsByFilterInteractor,
+            IInteractor<GetAllJunketsInDto, GetAllJunketsOutDto> getAllJunketsByFilterInteractor,
             IInteractor<ExistsJunketInDto, ExistsJunketOutDto> existJunketInteractor,
             IInteractor<GetQueryJunketByReportTypeInDto, GetQueryJunketByReportTypeOutDto> getQueryJunketByReportTypeInteractor,
             IInteractor<GetQueryJunketSelInDto, GetQueryJunketSelOutDto> getQueryJunketSelInteractor,
@@ -50,7 +50,7 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
             AddJunkets = addJunketsInteractor ?? throw new ArgumentNullException(nameof(addJunketsInteractor));
             GetJunketById = getJunketByIdInteractor ?? throw new ArgumentNullException(nameof(getJunketByIdInteractor));
             UpdateJunkets = updateJunketsInteractor ?? throw new ArgumentNullException(nameof(updateJunketsInteractor));
-            GetAllJunketsByFilter = getAllJunketsByFilterInteractor ?? throw new ArgumentNullException(nameof(getAllJunketsByFilterInteractor));
+            GetAllJunkets = getAllJunketsByFilterInteractor ?? throw new ArgumentNullException(nameof(getAllJunketsByFilterInteractor));
             ExistJunket = existJunketInteractor ?? throw new ArgumentNullException(nameof(existJunketInteractor));
             GetQueryJunketByReportType = getQueryJunketByReportTypeInteractor ?? throw new ArgumentNullException(nameof(getQueryJunketByReportTypeInteractor));
             GetQueryJunketSel = getQueryJunketSelInteractor ?? throw new ArgumentNullException(nameof(getQueryJunketSelInteractor));

@@ -17,12 +17,12 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
         public IInteractor<AddFlyersInDto, AddFlyersOutDto> AddFlyers { get; }
         public IInteractor<GetJunketsFlyersByIdInDto, GetJunketsFlyersByIdOutDto> GetFlyersById { get; }
         /// <summary>
-        /// Update, Remove and UpdateFlyerData are actions, so callers get no result DTO from them.
-        /// Any outcome must be read back through a get operation.
+        /// Update, Remove and UpdateJunketsAndFlags are actions, so callers get no result DTO from
+        /// them. Any outcome must be read back through a get operation.
         /// </summary>
         public IInteractorAction<UpdateJunketsFlyersInDto> UpdateFlyers { get; }
         public IInteractorAction<RemoveJunketsFlyersInDto> RemoveJunketsFlyers { get; }
-        public IInteractorAction<UpdateFlyerDataInDto> UpdateFlyerData { get; }
+        public IInteractorAction<UpdateFlyerAndFlagsInDto> UpdateJunketsAndFlags { get; }
         /// <summary>
         /// ExistCodeFlyer and GenerateUniqueCode are separate interactors. Checking a code and
         /// generating one are two calls, and this controller does not combine them.
@@ -49,7 +49,7 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
             IInteractor<GetJunketsFlyersByIdInDto, GetJunketsFlyersByIdOutDto> getFlyersByIdInteractor,
             IInteractorAction<UpdateJunketsFlyersInDto> updateFlyersInteractor,
             IInteractorAction<RemoveJunketsFlyersInDto> removeJunketsFlyersInteractor,
-            IInteractorAction<UpdateFlyerDataInDto> updateFlyerData,
+            IInteractorAction<UpdateFlyerAndFlagsInDto> updateJunketsAndFlags,
             IInteractor<ExistCodeFlyerInDto, ExistCodeFlyerOutDto> existCodeFlyer,
             IInteractor<GenerateUniqueCodeInDto, GenerateUniqueCodeOutDto> generateUniqueCode,
             IInteractor<GetFlyersByJunketIdInDto, GetFlyersByJunketIdOutDto> getFlyersToJunket,
@@ -65,7 +65,7 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
             GetFlyersById = getFlyersByIdInteractor ?? throw new ArgumentNullException(nameof(getFlyersByIdInteractor));
             UpdateFlyers = updateFlyersInteractor ?? throw new ArgumentNullException(nameof(updateFlyersInteractor));
             RemoveJunketsFlyers = removeJunketsFlyersInteractor ?? throw new ArgumentNullException(nameof(removeJunketsFlyersInteractor));
-            UpdateFlyerData = updateFlyerData ?? throw new ArgumentNullException(nameof(updateFlyerData));
+            UpdateJunketsAndFlags = updateJunketsAndFlags ?? throw new ArgumentNullException(nameof(updateJunketsAndFlags));
             ExistCodeFlyer = existCodeFlyer ?? throw new ArgumentNullException(nameof(existCodeFlyer));
             GenerateUniqueCode = generateUniqueCode ?? throw new ArgumentNullException(nameof(generateUniqueCode));
             GetFlyersToJunket = getFlyersToJunket ?? throw new ArgumentNullException(nameof(getFlyersToJunket));

@@ -29,7 +29,7 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
         /// This handler returns a sequence rather than a single result. Callers should expect
         /// several matches, or an empty sequence when nothing fits the filter.
         /// </summary>
-        public IInteractor<GetAllJunketsRepresentativesByFilterInDto, IEnumerable<GetAllJunketsRepresentativesByFilterOutDto>> GetAllJunketsRepresentativesByFilter { get; }
+        public IInteractor<GetAllJunketsRepresentativesInDto, IEnumerable<GetAllJunketsRepresentativesOutDto>> GetAllJunketsRepresentatives { get; }
         public IInteractor<GetJunketRepresentativeByJunketIdInDto, GetJunketRepresentativeByJunketIdOutDto> GetJunketRepresentativeByJunketId { get; }
 
         public IInteractor<GetQueryRepresentativesInDto, GetQueryRepresentativesOutDto> GetQueryRepresentatives { get; }
@@ -57,7 +57,7 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
             IInteractor<IsEnabledInDto, IsEnabledOutDto> isEnabledInteractor,
             IInteractor<HaveJunketAssociatedInDto, HaveJunketAssociatedOutDto> haveJunketAssociatedInteractor,
             IInteractor<GetJunketRepresentativeByCodeInDto, GetJunketRepresentativeByCodeOutDto> getJunketRepresentativeByCodeInteractor,
-            IInteractor<GetAllJunketsRepresentativesByFilterInDto, IEnumerable<GetAllJunketsRepresentativesByFilterOutDto>> getAllJunketsRepresentativesByFilterInteractor,
+            IInteractor<GetAllJunketsRepresentativesInDto, IEnumerable<GetAllJunketsRepresentativesOutDto>> getAllJunketsRepresentativesByFilterInteractor,
             IInteractor<GetJunketRepresentativeByJunketIdInDto, GetJunketRepresentativeByJunketIdOutDto> getJunketRepresentativeByJunketIdInteractor,
             IInteractor<GetQueryRepresentativesInDto, GetQueryRepresentativesOutDto> getQueryRepresentativesInteractor,
             IInteractor<GetAllJunketsRepresentativesOutDto> getAllJunketsRepresentativesInteractor,
@@ -73,7 +73,7 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
             IsEnabled = isEnabledInteractor ?? throw new ArgumentNullException(nameof(isEnabledInteractor));
             HaveJunketAssociated = haveJunketAssociatedInteractor ?? throw new ArgumentNullException(nameof(haveJunketAssociatedInteractor));
             GetJunketRepresentativeByCode = getJunketRepresentativeByCodeInteractor ?? throw new ArgumentNullException(nameof(getJunketRepresentativeByCodeInteractor));
-            GetAllJunketsRepresentativesByFilter = getAllJunketsRepresentativesByFilterInteractor ?? throw new ArgumentNullException(nameof(getAllJunketsRepresentativesByFilterInteractor));
+            GetAllJunketsRepresentatives = getAllJunketsRepresentativesByFilterInteractor ?? throw new ArgumentNullException(nameof(getAllJunketsRepresentativesByFilterInteractor));
             GetJunketRepresentativeByJunketId = getJunketRepresentativeByJunketIdInteractor ?? throw new ArgumentNullException(nameof(getJunketRepresentativeByJunketIdInteractor));
             GetQueryRepresentatives = getQueryRepresentativesInteractor ?? throw new ArgumentNullException(nameof(getQueryRepresentativesInteractor));
             // The parameter getAllJunketsRepresentativesInteractor is stored under the shorter

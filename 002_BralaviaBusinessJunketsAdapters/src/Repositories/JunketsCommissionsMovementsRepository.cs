@@ -1,5 +1,4 @@
 using System.Text;
-using Bralavia.Core.Adapters.Attributes;
 using Bralavia.Business.Junkets.Enums;
 using Bralavia.Business.Junkets.Interfaces.Repositories;
 using Bralavia.Core.Infrastructure.DataAccess.Repositories;

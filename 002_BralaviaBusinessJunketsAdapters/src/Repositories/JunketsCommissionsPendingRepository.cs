@@ -3,6 +3,7 @@ using System;
 using System.Text;
 using Bralavia.Business.Junkets.Interfaces.Repositories;
 using Bralavia.Core.Infrastructure.DataAccess.Repositories;
+using Bralavia.Core.Infrastructure.DataAccess.Extensions;
 using Bralavia.Core.Adapters.Enums;
 using Bralavia.Core.Infrastructure.DataAccess.Interfaces.Base;
 using Bralavia.Core.Infrastructure.DataAccess.Interfaces.Helpers;

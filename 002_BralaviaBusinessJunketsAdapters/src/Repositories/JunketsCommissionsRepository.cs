@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Bralavia.Core.Adapters.Attributes;
 using Bralavia.Business.Junkets.Interfaces.Repositories;
 using Bralavia.Core.Infrastructure.DataAccess.Repositories;
 using Bralavia.Core.Infrastructure.DataAccess.Extensions;

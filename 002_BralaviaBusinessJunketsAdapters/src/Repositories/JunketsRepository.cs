@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Bralavia.Core.Adapters.Attributes;
 using Bralavia.Business.Junkets.Enums;
 using Bralavia.Database;
 using Bralavia.Business.Junkets.Interfaces.Repositories;

@@ -2,6 +2,7 @@ namespace Bralavia.Business.Junkets.UseCases.Mappers
 {
     using AutoMapper;
     using Bralavia.Business.Junkets.Domain.Entities;
+    using Bralavia.Business.Junkets.Domain.Entities.Filters.JunketsComissions;
     using JunketsCommissionsDomain = Bralavia.Business.Junkets.Domain.Entities.JunketsCommissions;
     using JunketsCommissions = Bralavia.Business.Junkets.Interfaces.Dtos.JunketsCommissions;
 
@@ -19,6 +20,9 @@ namespace Bralavia.Business.Junkets.UseCases.Mappers
             CreateMap<JunketsCommissions.In.UpdateJunketsCommissionsInDto, JunketsCommissionsDomain>();
             CreateMap<JunketsCommissions.In.AddJunketsCommissionsInDto, JunketsCommissionsDomain>();
             CreateMap<JunketsCommissions.In.RemoveJunketsCommissionsInDto, JunketsCommissionsDomain>();
+            CreateMap<JunketsCommissions.In.GetJunketsCommissionsByJunketIdInDto, GetJunketsCommissionsByJunketIdFilter>();
+            CreateMap<JunketsCommissionsDomain, JunketsCommissions.Out.GetJunketsCommissionsByJunketIdOutDto>();
+            CreateMap<JunketsCommissions.In.GetCommissionsByFlyerIdInDto, GetCommissionsByFlyerIdFilter>();
             // CommissionAmount is ignored here, so it is not taken from the stored record and must
             // be filled in after mapping.
             CreateMap<JunketsCommissionsDomain, JunketsCommissions.Out.GetCommissionsByFlyerIdOutDto>()

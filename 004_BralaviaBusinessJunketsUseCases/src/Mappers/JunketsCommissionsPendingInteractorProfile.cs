@@ -18,6 +18,7 @@ namespace Bralavia.Business.Junkets.UseCases.Mappers
             CreateMap<JunketsComissionsPending.In.UpdateJunketsCommissionsPendingInDto, JunketsCommissionsPending>();
             CreateMap<JunketsComissionsPending.In.AddJunketsCommissionsPendingInDto, JunketsCommissionsPending>();
             CreateMap<JunketsComissionsPending.In.RemoveJunketsCommissionsPendingInDto, JunketsCommissionsPending>();
+            CreateMap<JunketsCommissionsPending, JunketsComissionsPending.Out.GetBlockJunketsCommissionsPendingOutDto>();
         }
     }
 }

@@ -24,6 +24,7 @@ namespace Bralavia.Business.Junkets.UseCases.Mappers
             // A flag read by flyer id can be turned back into a stored record, so its member names
             // must stay in line with the record's.
             CreateMap<JunketsFlyersFlags.Out.GetJunketsFlyersFlagsByFlyerIdOutDto, JunketsFlyersFlagsDomain>();
+            CreateMap<JunketsFlyersFlagsDomain, JunketsFlyersFlags.Out.GetJunketsFlyersFlagsByFlyerIdOutDto>();
             CreateMap<JunketsFlyersFlags.Out.GetJunketsFlyersFlagsByFlyerIdOutDto, JunketsFlyersFlags.Out.GetJunketFlyersAndFlagsByIdOutDto>();
 
             //Remove flags linked at flyer

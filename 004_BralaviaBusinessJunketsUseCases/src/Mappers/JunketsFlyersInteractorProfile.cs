@@ -23,6 +23,10 @@ namespace Bralavia.Business.Junkets.UseCases.Mappers
             CreateMap<JunketsFlyers.In.RemoveJunketsFlyersInDto, JunketsFlyersDomain>();
 
             CreateMap<JunketsFlyers.In.ExistCodeFlyerInDto, ExistCodeFlyerFilter>();
+            CreateMap<JunketsFlyers.In.GetFlyersByJunketIdInDto, SetFlyersToJunketFilter>();
+            CreateMap<JunketsFlyers.In.GetJunketFlyerByJunketCodeInDto, GetJunketFlyerByJunketCodeFilter>();
+            CreateMap<JunketsFlyers.In.AccountHasValidFlyerFlagInDto, AccountHasValidFlyerFlagFilter>();
+            CreateMap<JunketsFlyers.In.UpdateFlyerAndFlagsInDto, JunketsFlyersDomain>();
 
             CreateMap<JunketsFlyersDomain, JunketsFlyers.Out.GetFlyersByJunketIdOutDto>();
             // Lets a flyer fetched by id seed the flyer-and-flags response, whose flags are filled

@@ -2,6 +2,7 @@ namespace Bralavia.Business.Junkets.UseCases.Mappers
 {
     using AutoMapper;
     using Bralavia.Business.Junkets.Domain.Entities;
+    using Bralavia.Business.Junkets.Domain.Entities.Filters.Junkets;
     using JunketsDomain = Bralavia.Business.Junkets.Domain.Entities.Junkets;
     using Junkets = Bralavia.Business.Junkets.Interfaces.Dtos.Junkets;
     using JunketsCommissions = Bralavia.Business.Junkets.Interfaces.Dtos.JunketsCommissions;
@@ -25,6 +26,10 @@ namespace Bralavia.Business.Junkets.UseCases.Mappers
 
             CreateMap<Junkets.In.AddJunketsInDto, JunketsDomain>();
             CreateMap<Junkets.In.RemoveJunketsInDto, JunketsDomain>();
+            CreateMap<Junkets.In.ExistsJunketInDto, ExistJunketFilter>();
+            CreateMap<Junkets.In.GetAllJunketsInDto, GetAllJunketsFilter>();
+            CreateMap<JunketsDomain, Junkets.Out.GetAllJunketsOutDto>();
+            CreateMap<Junkets.In.IsAccountCreatedInJunketActiveInDto, IsAccountEnrolledInJunketFilter>();
             // Lets a fetched junket be reused as the body of the combined junket data response,
             // which also carries commissions, representatives and flyers mapped below.
             CreateMap<Junkets.Out.GetJunketByIdOutDto, Junkets.Out.GetJunketDataOutDto>();
@@ -36,7 +41,7 @@ namespace Bralavia.Business.Junkets.UseCases.Mappers
             // Combined add and update requests are reduced to the plain junket requests so the
             // same add and update paths handle them.
             CreateMap<Junkets.In.AddJunketDataInDto, Junkets.In.AddJunketsInDto>();
-            CreateMap<JunketsCommissions.In.AddJunketsCommissionsInDto, Junkets.In.AddJunketDataCommissionInDto>();
+            CreateMap<Junkets.In.AddJunketDataCommissionInDto, JunketsCommissions.In.AddJunketsCommissionsInDto>();
 
             CreateMap<Junkets.In.UpdateJunketsDataInDto, Junkets.In.UpdateJunketsInDto>();
             CreateMap<Junkets.In.UpdateJunketDataCommissionInDto, JunketsCommissions.In.UpdateJunketsCommissionsInDto>();

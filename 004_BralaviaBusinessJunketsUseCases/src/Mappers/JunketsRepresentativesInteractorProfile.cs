@@ -23,6 +23,13 @@ namespace Bralavia.Business.Junkets.UseCases.Mappers
             CreateMap<AddJunketsRepresentativesInDto, JunketsRepresentatives>();
             CreateMap<RemoveJunketsRepresentativesInDto, JunketsRepresentatives>();
             CreateMap<AddJunketRepresentativesDataInDto, AddJunketsRepresentativesInDto>();
+            CreateMap<IsEnabledInDto, IsEnabledFilter>();
+            CreateMap<HaveJunketAssociatedInDto, HaveJunketAssociatedFilter>();
+            CreateMap<GetJunketRepresentativeByCodeInDto, GetJunketRepresentativeByCodeFilter>();
+            CreateMap<GetAllJunketsRepresentativesInDto, GetAllJunketsRepresentativesFilter>();
+            CreateMap<JunketsRepresentatives, GetAllJunketsRepresentativesOutDto>();
+            CreateMap<GetJunketRepresentativeByJunketIdInDto, GetJunketRepresentativeByJunketIdFilter>();
+            CreateMap<JunketsRepresentatives, GetJunketRepresentativeByJunketIdOutDto>();
             // Code arrives as text and is turned into a long for the filter; Convert is an
             // extension from the Helpers namespace, so its behaviour on non-numeric text decides
             // what the filter gets.

@@ -14,7 +14,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Junkets
     /// <summary>
     /// Lists junkets that match a filter mapped from the request.
     /// </summary>
-    public class GetAllJunketsByFilterInteractor:Interactor<GetAllJunketsByFilterInDto,GetAllJunketsByFilterOutDto>
+    public class GetAllJunketsByFilterInteractor:Interactor<GetAllJunketsInDto,GetAllJunketsOutDto>
 
     {
         #region Members
@@ -42,10 +42,10 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Junkets
 
         #endregion
 
-        #region Overrides of Interactor<GetAllJunketsByFilterInDto,GetAllJunketsByFilterOutDto>
+        #region Overrides of Interactor<GetAllJunketsInDto,GetAllJunketsOutDto>
 
         /// <inheritdoc/>
-        protected override void OnExecute(GetAllJunketsByFilterInDto request, IRequestResultBuilder<GetAllJunketsByFilterOutDto> response)
+        protected override void OnExecute(GetAllJunketsInDto request, IRequestResultBuilder<GetAllJunketsOutDto> response)
         {
             #region Inicio Transacción
             BeginTransaction(); 
@@ -56,7 +56,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Junkets
             {
                 // Unlike GetAllJunketsInteractor, an empty match still counts as plain success
                 // with an empty list.
-                response.AddValue(Mapper.Map<IEnumerable<GetAllJunketsByFilterOutDto>>(result.Values));
+                response.AddValue(Mapper.Map<IEnumerable<GetAllJunketsOutDto>>(result.Values));
                 response.SetSuccess();
             }
             else

@@ -16,6 +16,8 @@ using Bralavia.Database;
 
 namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovements
 {
+    using JunketsCommissions = Bralavia.Business.Junkets.Domain.Entities.JunketsCommissions;
+
     /// <summary>
     /// Class ProcessCommissionsCustomerAndEnrolledInteractor.
     /// </summary>

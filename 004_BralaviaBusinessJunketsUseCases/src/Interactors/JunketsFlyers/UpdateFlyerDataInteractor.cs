@@ -17,7 +17,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
     /// Updates a flyer and replaces all of its linked flags inside one transaction, so a failed
     /// step leaves none of the changes in place.
     /// </summary>
-    public class UpdateFlyerDataInteractor: InteractorAction<UpdateFlyerDataInDto>
+    public class UpdateFlyerDataInteractor: InteractorAction<UpdateFlyerAndFlagsInDto>
     {
         private readonly IMapper Mapper;
         private IInteractorAction<RemoveFlagsLinkedFlyerInDto> _removeFlagsLinkedFlyerInteractor => GetInteractor<IInteractorAction<RemoveFlagsLinkedFlyerInDto>>();
@@ -39,7 +39,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
         /// inserted. The delete must come before the insert so the request's flags replace the old
         /// set and are not merged with it.
         /// </summary>
-        protected override void OnExecute(UpdateFlyerDataInDto request, IRequestResultBuilder response)
+        protected override void OnExecute(UpdateFlyerAndFlagsInDto request, IRequestResultBuilder response)
         {
             BeginTransaction();
 

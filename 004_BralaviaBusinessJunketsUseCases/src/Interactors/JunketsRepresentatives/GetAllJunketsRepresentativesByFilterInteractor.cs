@@ -16,7 +16,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsRepresentatives
     /// Returns the representatives matching a filter mapped from the request. A successful query
     /// with no rows still succeeds, with no value added.
     /// </summary>
-    public class GetAllJunketsRepresentativesByFilterInteractor : Interactor<GetAllJunketsRepresentativesByFilterInDto, IEnumerable<GetAllJunketsRepresentativesByFilterOutDto>>
+    public class GetAllJunketsRepresentativesByFilterInteractor : Interactor<GetAllJunketsRepresentativesInDto, IEnumerable<GetAllJunketsRepresentativesOutDto>>
     {
         private readonly IMapper Mapper;
         private IJunketsRepresentativesRepository _junketsRepresentativesRepository => GetRepository<IJunketsRepresentativesRepository>();
@@ -29,7 +29,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsRepresentatives
             }).CreateMapper();
         }
 
-        protected override void OnExecute(GetAllJunketsRepresentativesByFilterInDto request, IRequestResultBuilder<IEnumerable<GetAllJunketsRepresentativesByFilterOutDto>> response)
+        protected override void OnExecute(GetAllJunketsRepresentativesInDto request, IRequestResultBuilder<IEnumerable<GetAllJunketsRepresentativesOutDto>> response)
         {
             BeginTransaction();
             var queryResult = _junketsRepresentativesRepository.GetAllJunketsRepresentatives(Mapper.Map<GetAllJunketsRepresentativesFilter>(request));
@@ -40,7 +40,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsRepresentatives
                 // failed query yields RecordNotFound.
                 if (queryResult.Values.Any())
                 {
-                    response.AddValue(Mapper.Map<IEnumerable<GetAllJunketsRepresentativesByFilterOutDto>>(queryResult.Values));
+                    response.AddValue(Mapper.Map<IEnumerable<GetAllJunketsRepresentativesOutDto>>(queryResult.Values));
                 }
                 ((IRequestResultBuilder)response).SetSuccess();
             }

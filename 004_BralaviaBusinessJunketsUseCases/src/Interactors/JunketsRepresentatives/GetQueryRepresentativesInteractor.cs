@@ -3,7 +3,7 @@ using System.Text;
 using Bralavia.Business.Junkets.Interfaces.Dtos.JunketsRepresentatives.In;
 using Bralavia.Business.Junkets.Interfaces.Dtos.JunketsRepresentatives.Out;
 using Bralavia.Core;
-using Bralavia.Core.Infrastructure.Enumerations;
+using Bralavia.Business.Junkets.Enums;
 using Bralavia.Core.Infrastructure.DataAccess.Interfaces;
 using Bralavia.Core.Infrastructure.Interactors;
 using Bralavia.Core.UseCases.Interfaces;

@@ -1,10 +1,11 @@
 namespace Bralavia.Business.Junkets.Interfaces.Dtos.JunketsRepresentatives.In
 {
     /// <summary>
-    /// Existence check for a representative; Code is numeric in this request.
+    /// Existence check for a representative; Code is text in this request and is converted to a
+    /// number for the filter.
     /// </summary>
     public class ExistsJunketsRepresentativesInDto
     {
-        public long Code { get; set; }
+        public string Code { get; set; }
     }
 }
