@@ -4,8 +4,6 @@
 // registered on each connection that reads the database clock (WGDB.Now).
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
-using System.ComponentModel.DataAnnotations.Schema;
 using System.Data;
 using System.Globalization;
 using System.IO;
@@ -13,7 +11,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Bralavia.Core.Infrastructure.DataAccess.Interfaces;
-using Bralavia.Core.Infrastructure.DataAccess.Interfaces.Helpers;
 using Bralavia.Database;
 using Dapper;
 using Microsoft.Data.Sqlite;
