@@ -68,9 +68,8 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
             }
             #endregion
 
-            // The expiry check runs only when the code lookup failed. A plain NotFound still
-            // counts as Success, so it does not reach this branch.
-            if (!getJunketFlyerByJunketCodeResponse.Success)
+            // The expiry check runs when the code lookup found no flyer for the period (NotFound or a failure).
+            if (!getJunketFlyerByJunketCodeResponse.Values.Any())
             {
                 // IsActiveJunket = false looks the code up without limiting it to active junkets.
                 // If the code exists there, Expired replaces any Claimed status set above.
