@@ -135,26 +135,23 @@ namespace Bralavia.Core.Infrastructure.DataAccess.Repositories
 
         protected DataAdapterManager<T> DataAdapterManager { get; } = new DataAdapterManager<T>();
 
-        protected RepositoryResult<TValue> Execute<TValue>(Func<object, RepositoryResult<TValue>> action, object model)
+        protected RepositoryResult<TValue> Execute<TValue>(Func<object, RepositoryResult<TValue>> action, object model) => Guard(() => action(model));
+
+        protected RepositoryResult Execute(Func<RepositoryResult> action, object model) => Guard(action);
+
+        /// <summary>Runs the action; a failure is logged and gives a result that is not successful.</summary>
+        private TResult Guard<TResult>(Func<TResult> action) where TResult : RepositoryResult, new()
         {
             try
             {
-                return action(model);
+                return action();
             }
             catch (Exception ex)
             {
                 Log.Write(LoggerEnums.LogLevel.Error, "Error in Repository." + Name + ": " + ex.Message);
-                return new RepositoryResult<TValue>();
+                return new TResult();
             }
         }
-
-        protected RepositoryResult Execute(Func<RepositoryResult> action, object model) => Execute<object>(m =>
-        {
-            RepositoryResult result = action();
-            var typed = new RepositoryResult<object>();
-            if (result.Success) typed.SetSuccess();
-            return typed;
-        }, model);
 
         public virtual RepositoryResult Add(T entity) => Add(new[] { entity });
 
@@ -174,9 +171,7 @@ namespace Bralavia.Core.Infrastructure.DataAccess.Repositories
                     identity.SetValue(entity, SqlValues.FromDb(id, identity.PropertyType));
                 }
             }
-            var result = new RepositoryResult();
-            result.SetSuccess();
-            return result;
+            return Succeeded();
         }, entities);
 
         public virtual RepositoryResult Update(T entity) => Update(new[] { entity });
@@ -186,17 +181,13 @@ namespace Bralavia.Core.Infrastructure.DataAccess.Repositories
             TypeMeta meta = DataAdapterManager.TypeMeta;
             string sets = string.Join(", ", meta.Columns.Except(meta.Keys).Select(p => $"{TypeMeta.ColumnName(p)} = @{p.Name}"));
             foreach (T entity in entities) DataAdapterManager.Execute($"UPDATE {meta.TableName} SET {sets} WHERE {KeyCondition()}", entity, Transaction);
-            var result = new RepositoryResult();
-            result.SetSuccess();
-            return result;
+            return Succeeded();
         }, entities);
 
         public virtual RepositoryResult Delete(T entity) => Execute(() =>
         {
             DataAdapterManager.Execute($"DELETE FROM {DataAdapterManager.TypeMeta.TableName} WHERE {KeyCondition()}", entity, Transaction);
-            var result = new RepositoryResult();
-            result.SetSuccess();
-            return result;
+            return Succeeded();
         }, entity);
 
         public RepositoryResult<T> GetAll() => Execute(m =>
@@ -212,6 +203,13 @@ namespace Bralavia.Core.Infrastructure.DataAccess.Repositories
             result.SetSuccess(DataAdapterManager.Query($"SELECT {DataAdapterManager.TypeMeta.AllNameColumns.ColumnList()} FROM {DataAdapterManager.TypeMeta.TableName} WHERE {KeyCondition()}", model, Transaction).Values);
             return result;
         }, model);
+
+        private static RepositoryResult Succeeded()
+        {
+            var result = new RepositoryResult();
+            result.SetSuccess();
+            return result;
+        }
 
         private string KeyCondition() => string.Join(" AND ", DataAdapterManager.TypeMeta.Keys.Select(p => $"{TypeMeta.ColumnName(p)} = @{p.Name}"));
     }
