@@ -182,10 +182,10 @@ namespace Bralavia.Business.Junkets.Tests
         {
             new Module();
             long junket = Junket("J1", -1, 5);
-            // Every one-character middle but 'Q' is taken.
+            // Every one-character middle but 'Q' is taken; codes compare without case, as on SQL Server.
             foreach (char c in Alphabet.Where(c => c != 'Q')) Flyer(junket, "JK" + c + "X");
 
-            var free = Flyers.GenerateUniqueCode.Execute(new GenerateUniqueCodeInDto { Prefix = "JK", Sufix = "X", Lenght = 4 });
+            var free = Flyers.GenerateUniqueCode.Execute(new GenerateUniqueCodeInDto { Prefix = "jk", Sufix = "x", Lenght = 4 });
             string code = Flyers.GenerateUniqueCode.Execute(new GenerateUniqueCodeInDto { Prefix = "jk", Sufix = "x", Lenght = 10 }).Values.Single().Code;
 
             Assert.True(free.Success);

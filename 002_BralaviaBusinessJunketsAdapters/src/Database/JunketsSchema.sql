@@ -1,21 +1,22 @@
--- The module's own tables. Dates are kept as text in one sortable form; money as NUMERIC.
+-- The module's own tables. Dates are kept as text in one sortable form; money as NUMERIC; the nvarchar
+-- columns compare without case, as under SQL Server's default collation.
 CREATE TABLE junkets_representatives (
     jr_id             INTEGER PRIMARY KEY AUTOINCREMENT,
-    jr_code           TEXT    NOT NULL,
-    jr_name           TEXT    NOT NULL,
+    jr_code           TEXT    NOT NULL COLLATE NOCASE,
+    jr_name           TEXT    NOT NULL COLLATE NOCASE,
     jr_internal       INTEGER,
     jr_status         INTEGER NOT NULL,
     jr_deposit_amount NUMERIC NOT NULL,
-    jr_comment        TEXT,
+    jr_comment        TEXT COLLATE NOCASE,
     jr_creation       TEXT    NOT NULL,
     jr_update         TEXT    NOT NULL
 );
 CREATE TABLE junkets (
     ju_id                INTEGER PRIMARY KEY AUTOINCREMENT,
     ju_representative_id INTEGER NOT NULL,
-    ju_code              TEXT    NOT NULL,
-    ju_name              TEXT    NOT NULL,
-    ju_comment           TEXT,
+    ju_code              TEXT    NOT NULL COLLATE NOCASE,
+    ju_name              TEXT    NOT NULL COLLATE NOCASE,
+    ju_comment           TEXT COLLATE NOCASE,
     ju_date_from         TEXT    NOT NULL,
     ju_date_to           TEXT    NOT NULL,
     ju_creation          TEXT    NOT NULL,
@@ -25,17 +26,17 @@ CREATE TABLE junkets_flyers (
     jf_id                   INTEGER PRIMARY KEY AUTOINCREMENT,
     jf_junket_id            INTEGER NOT NULL,
     jf_promotion_id         INTEGER,
-    jf_code                 TEXT    NOT NULL,
+    jf_code                 TEXT    NOT NULL COLLATE NOCASE,
     jf_num_created          INTEGER,
     jf_allow_reuse          INTEGER NOT NULL,
-    jf_comment              TEXT,
+    jf_comment              TEXT COLLATE NOCASE,
     jf_show_pop_up          INTEGER NOT NULL,
-    jf_text_pop_up          TEXT,
+    jf_text_pop_up          TEXT COLLATE NOCASE,
     jf_print_voucher        INTEGER NOT NULL,
-    jf_title_voucher        TEXT,
-    jf_text_voucher         TEXT,
+    jf_title_voucher        TEXT COLLATE NOCASE,
+    jf_text_voucher         TEXT COLLATE NOCASE,
     jf_print_text_promotion INTEGER NOT NULL,
-    jf_text_promotion       TEXT,
+    jf_text_promotion       TEXT COLLATE NOCASE,
     jf_creation             TEXT    NOT NULL,
     jf_update               TEXT    NOT NULL
 );
