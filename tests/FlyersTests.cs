@@ -217,7 +217,7 @@ namespace Bralavia.Business.Junkets.Tests
         }
 
         [Fact]
-        public void GetJunketFlyersAndFlags_gives_one_flyer_with_its_flags()
+        public void GetJunketFlyersAndFlags_gives_one_flyer_with_its_flags_and_NotFound_for_a_removed_flyer_whose_flags_stay()
         {
             new Module();
             long junket = Junket("J1", -1, 5);
@@ -232,6 +232,14 @@ namespace Bralavia.Business.Junkets.Tests
             var value = result.Values.Single();
             Assert.Equal((flyer, "AAA1"), (value.Id, value.Code));
             Assert.Equal(new long[] { 11, 12 }, value.JunketsFlyersFlags.Select(f => f.FlagId).OrderBy(id => id));
+
+            Assert.True(Flyers.RemoveJunketsFlyers.Execute(new RemoveJunketsFlyersInDto { Id = other }).Success);
+            var removed = Flyers.GetJunketFlyersAndFlags.Execute(new GetJunketFlyersAndFlagsInDto { FlyerId = other });
+
+            Assert.Equal(new long[] { 21 }, LinkedFlags(other));
+            Assert.True(removed.Success);
+            Assert.Equal(9L, removed.StatusCode);
+            Assert.Empty(removed.Values);
         }
 
         [Fact]

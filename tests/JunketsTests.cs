@@ -71,7 +71,7 @@ namespace Bralavia.Business.Junkets.Tests
         }
 
         [Fact]
-        public void UpdateJunkets_changes_name_comment_and_dates_a_later_read_returns()
+        public void UpdateJunkets_changes_name_comment_and_dates_a_later_read_returns_and_a_failed_update_is_an_error()
         {
             new Module();
             long representative = Representative("100", "Grand");
@@ -87,6 +87,14 @@ namespace Bralavia.Business.Junkets.Tests
             Assert.True(updated.Success);
             var read = Junkets.GetJunketById.Execute(new GetJunketByIdInDto { Id = id }).Values.Single();
             Assert.Equal(("One bis", "moved", Now.AddDays(1), Now.AddDays(9), Now.AddHours(1)), (read.Name, read.Comment, read.DateFrom, read.DateTo, read.Update));
+            Assert.Equal("Two", Junkets.GetJunketById.Execute(new GetJunketByIdInDto { Id = other }).Values.Single().Name);
+
+            // JU_NAME is NOT NULL: the update fails, and the answer says so.
+            var failed = Junkets.UpdateJunkets.Execute(new UpdateJunketsInDto
+                { Id = other, RepresentativeId = representative, Code = "J2", Name = null, DateFrom = Now, DateTo = Now.AddDays(2), Creation = Now, Update = Now });
+
+            Assert.False(failed.Success);
+            Assert.Equal((long)StatusCodeResult.Error, failed.StatusCode);
             Assert.Equal("Two", Junkets.GetJunketById.Execute(new GetJunketByIdInDto { Id = other }).Values.Single().Name);
         }
 
@@ -160,7 +168,7 @@ namespace Bralavia.Business.Junkets.Tests
         }
 
         [Fact]
-        public void UpdateJunketData_changes_the_junket_and_its_commissions()
+        public void UpdateJunketData_changes_the_junket_and_its_commissions_and_one_without_commissions()
         {
             new Module();
             long representative = Representative("100", "Grand");
@@ -182,6 +190,13 @@ namespace Bralavia.Business.Junkets.Tests
             Assert.Equal(("Changed", "new", Now.AddDays(8), "200"), (read.Name, read.Comment, read.DateTo, read.Representative.Code));
             Assert.Equal(new[] { (51m, 3m), (11m, 3m) }, read.Commissions.Select(c => (c.FixedValue, c.VariableValue)));
             Assert.Equal(5m, Junkets.GetJunketData.Execute(new GetJunketDataInDto { JunketId = kept }).Values.Single().Commissions.Single().FixedValue);
+
+            long bare = Junkets.AddJunketData.Execute(JunketData(representative, "J3")).Values.Single().Id;
+            var bareUpdated = Junkets.UpdateJunketData.Execute(new UpdateJunketsDataInDto
+                { Id = bare, RepresentativeId = representative, Code = "J3", Name = "Bare", DateFrom = Now, DateTo = Now.AddDays(8), Creation = Now, Update = Now, Commissions = new UpdateJunketDataCommissionInDto[0] });
+
+            Assert.True(bareUpdated.Success);
+            Assert.Equal("Bare", Junkets.GetJunketById.Execute(new GetJunketByIdInDto { Id = bare }).Values.Single().Name);
         }
 
         [Fact]

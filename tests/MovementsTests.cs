@@ -191,18 +191,19 @@ namespace Bralavia.Business.Junkets.Tests
 
             var fresh = process.Execute(new ProcessCommissionsCustomerAndEnrolledInDto { AccountId = 1, FirstFlyer = true, FlyerId = flyer, JunketId = junket, OperationId = 100 });
             var old = process.Execute(new ProcessCommissionsCustomerAndEnrolledInDto { AccountId = 2, FirstFlyer = true, FlyerId = flyer, JunketId = junket, OperationId = 200 });
-            process.Execute(new ProcessCommissionsCustomerAndEnrolledInDto { AccountId = 1, FirstFlyer = false, FlyerId = flyer, JunketId = junket, OperationId = 101 });
+            var again = process.Execute(new ProcessCommissionsCustomerAndEnrolledInDto { AccountId = 1, FirstFlyer = false, FlyerId = flyer, JunketId = junket, OperationId = 101 });
 
             Assert.True(fresh.Success);
             Assert.Equal(new[] { (0, 50m, 0, 1L, flyer), (1, 10m, 0, 1L, flyer), (2, 30m, 0, 1L, flyer) }, Operation(100));
             Assert.True(old.Success);
             Assert.Equal(new[] { (0, 50m, 0, 2L, flyer), (1, 10m, 0, 2L, flyer) }, Operation(200));
+            Assert.True(again.Success);
             Assert.Empty(Operation(101));
             Assert.Equal(5, db.Count("junkets_commissions_movements"));
         }
 
         [Fact]
-        public void ProcessJunketToAccount_stores_the_accounts_movements_and_nothing_when_the_junket_has_no_commission()
+        public void ProcessJunketToAccount_stores_the_accounts_movements_nothing_for_a_second_visit_and_fails_when_the_junket_has_no_commission()
         {
             var db = new Module();
             var (junket, flyer) = Junket("J1");
@@ -212,11 +213,14 @@ namespace Bralavia.Business.Junkets.Tests
 
             var processed = process.Execute(new ProcessJunketToAccountInDto { AccountId = 1, FirstFlyer = true, FlyerId = flyer, JunketId = junket, OperationId = 100 });
             var failed = process.Execute(new ProcessJunketToAccountInDto { AccountId = 2, FirstFlyer = true, FlyerId = bareFlyer, JunketId = bareJunket, OperationId = 200 });
+            var again = process.Execute(new ProcessJunketToAccountInDto { AccountId = 1, FirstFlyer = false, FlyerId = flyer, JunketId = junket, OperationId = 101 });
 
             Assert.True(processed.Success);
             Assert.Equal(new[] { (0, 50m, 0, 1L, flyer), (1, 10m, 0, 1L, flyer), (2, 30m, 0, 1L, flyer) }, Operation(100));
             Assert.False(failed.Success);
             Assert.Equal((long)StatusCodeResult.InvalidInput, failed.StatusCode);
+            Assert.True(again.Success);
+            Assert.Empty(Operation(101));
             Assert.Equal(3, db.Count("junkets_commissions_movements"));
         }
     }

@@ -248,15 +248,12 @@ namespace Bralavia.Business.Junkets.Adapters.Repositories
                         pUpdate = model.Update
                     };
                     DataAdapterManager.Query(querySql.ToString(), parameters, Transaction);
-
+                    repositoryResult.SetSuccess();
                 }
                 catch (Exception ex)
                 {
                     Log.Write(Core.Adapters.Enums.LoggerEnums.LogLevel.Error, ex.Message);
                 }
-                // Success is set after the catch block, so the result reports success even when
-                // the update threw and only a log entry remains.
-                repositoryResult.SetSuccess();
                 return repositoryResult;
             }, model);
         }

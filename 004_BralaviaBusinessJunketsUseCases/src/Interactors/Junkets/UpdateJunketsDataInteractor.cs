@@ -56,8 +56,6 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Junkets
                 return;
             }
 
-            var _updateJunketsCommissions = Mapper.Map<UpdateJunketsCommissionsInDto>(request.Commissions.First());
-
             IRequestResult<UpdateJunketsCommissionsOutDto> _updateJunketsCommissionsResult = _updateJunketsCommissionsInteractor.Execute(Context,
                 Mapper.Map<IEnumerable<UpdateJunketsCommissionsInDto>>(request.Commissions));
 

@@ -117,8 +117,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
                 junketsCommissions.Add(new JunketsCommissions { Id = -1, Type = (int)CommissionsType.AdditionalVisitCommission, FixedValue = 0, VariableValue = 0, Creation = WGDB.Now, Update = WGDB.Now });
             }
 
-            // When no commission applies, the method sets no success or error and neither commits
-            // nor rolls back the transaction it began.
+            // When no commission applies, nothing is stored and the request still succeeds.
             if (junketsCommissions.Any())
             {
                 // The operation and flyer ids from the request are copied unchanged onto every
@@ -136,12 +135,12 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
                     RollbackTransaction();
                     return;
                 }
-
-                // Success is set before the commit, so a failure while committing would follow a
-                // response already marked successful.
-                response.SetSuccess();
-                CommitTransaction();
             }
+
+            // Success is set before the commit, so a failure while committing would follow a
+            // response already marked successful.
+            response.SetSuccess();
+            CommitTransaction();
         }
     }
 }

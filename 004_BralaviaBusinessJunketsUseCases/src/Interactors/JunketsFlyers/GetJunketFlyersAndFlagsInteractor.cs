@@ -74,9 +74,8 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
 
             GetJunketFlyersAndFlagsOutDto flyerResult = new GetJunketFlyersAndFlagsOutDto();
             
-            // The condition is true when either list has items, but the next line always reads the
-            // flyer list. Flags with no flyer make First() throw.
-            if (flyerGetResponse.Values.Any() || flagGetResponse.Values.Any())
+            // A flyer without flags still comes back, with an empty flag list.
+            if (flyerGetResponse.Values.Any())
             {
                 flyerResult = Mapper.Map<GetJunketFlyersAndFlagsOutDto>(flyerGetResponse.Values.First());
                 // An empty flag list maps to an empty sequence, not null.
@@ -86,8 +85,8 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
                 CommitTransaction();
                 return;
             }
-            // Only when there is neither a flyer nor any flags does the caller get success with
-            // NotFound.
+            // With no flyer, whatever flags are still linked to its id, the caller gets success
+            // with NotFound.
             response.SetSuccess((long)StatusCodeResult.NotFound, StatusCodeResult.NotFound.ToString());
 
             CommitTransaction();
