@@ -194,6 +194,12 @@ namespace Bralavia.Business.Junkets.Tests
             Assert.StartsWith("JK", code);
             Assert.EndsWith("X", code);
             Assert.All(code, c => Assert.Contains(c, Alphabet));
+            // No room for a middle, and "JKQX" is now taken: an error, not an endless redraw.
+            Flyer(junket, "JKQX");
+            var full = System.Threading.Tasks.Task.Run(() => Flyers.GenerateUniqueCode.Execute(new GenerateUniqueCodeInDto { Prefix = "JKQ", Sufix = "X", Lenght = 4 }));
+            Assert.True(full.Wait(TimeSpan.FromSeconds(10)));
+            Assert.False(full.Result.Success);
+            Assert.Empty(full.Result.Values);
         }
 
         [Fact]

@@ -270,6 +270,16 @@ namespace Bralavia.Business.Junkets.Tests
             string withInactive = Junkets.GetQueryJunketByReportType.Execute(new GetQueryJunketByReportTypeInDto { ReportType = ReportType.Customer }).Values.Single().Query;
             Assert.Contains("   OR   ", withInactive);
             Assert.Contains("[dbo].[Opening](0,JCM_CREATION) IS NULL", withInactive);
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Contains("CAST('2024/03/05 00:00:00' AS DATETIME)", Junkets.GetQueryJunketByReportType.Execute(Filter(ReportType.Customer)).Values.Single().Query);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
             var other = Junkets.GetQueryJunketByReportType.Execute(Filter((ReportType)9));
             Assert.False(other.Success);
             Assert.Equal((long)StatusCodeResult.Error, other.StatusCode);

@@ -27,6 +27,15 @@ namespace Bralavia.Business.Junkets.Tests
                 DateFrom = Now.AddDays(fromDays), DateTo = Now.AddDays(toDays), Creation = Now, Update = Now,
             }).Values.Single().Id;
 
+        /// <summary>A junket of the representative with one flyer, and one movement of the amount on that account.</summary>
+        private static void Movement(long representativeId, string junket, long account, decimal amount)
+        {
+            long flyer = JunketsControllersManager.JunketsFlyersController.AddFlyers.Execute(new AddFlyersInDto
+                { JunketId = Junket(representativeId, junket, -1, 3), Code = "F" + junket, Creation = Now, Update = Now }).Values.Single().Id;
+            JunketsControllersManager.JunketsCommissionsMovementsController.AddJunketsCommissionsMovements.Execute(new[]
+                { new AddJunketsCommissionsMovementsInDto { AccountId = account, FlyerId = flyer, OperationId = account, Amount = amount, Creation = Now } });
+        }
+
         [Fact]
         public void AddJunketsRepresentatives_stores_one_and_returns_its_id()
         {
@@ -113,9 +122,12 @@ namespace Bralavia.Business.Junkets.Tests
         [Fact]
         public void GetJunketRepresentativeByCode_returns_the_one_with_that_code_and_nothing_for_an_unknown_code()
         {
-            new Module();
+            var db = new Module();
             Representative("100", "Grand");
             long id = Representative("200", "Other", status: false, isInternal: true);
+            // A representative whose only movement is on a virtual cashier's account.
+            db.Host($"INSERT INTO ACCOUNTS VALUES (2, 4, 1, 'B', '{Module.Date(Now)}')");
+            Movement(Representative("500", "Virtual", deposit: 7m), "J5", 2, 9m);
 
             var found = Representatives.GetJunketRepresentativeByCode.Execute(new GetJunketRepresentativeByCodeInDto { Code = "200" });
             var unknown = Representatives.GetJunketRepresentativeByCode.Execute(new GetJunketRepresentativeByCodeInDto { Code = "300" });
@@ -124,6 +136,7 @@ namespace Bralavia.Business.Junkets.Tests
             Assert.Equal((id, "200", "Other", true, false, "c 200", Now), (read.Id, read.Code, read.Name, read.Internal, read.Status, read.Comment, read.Creation));
             Assert.True(unknown.Success);
             Assert.Empty(unknown.Values);
+            Assert.Equal(0m, Representatives.GetJunketRepresentativeByCode.Execute(new GetJunketRepresentativeByCodeInDto { Code = "500" }).Values.Single().DepositAmount);
         }
 
         [Fact]
@@ -143,10 +156,12 @@ namespace Bralavia.Business.Junkets.Tests
                 new AddJunketsCommissionsMovementsInDto { AccountId = account, FlyerId = flyer, OperationId = account, Amount = amount, Creation = Now };
             JunketsControllersManager.JunketsCommissionsMovementsController.AddJunketsCommissionsMovements.Execute(new[]
                 { Movement(1, grandFlyer, 30m), Movement(1, grandFlyer, 12m), Movement(2, grandFlyer, 500m), Movement(3, grandFlyer, 700m), Movement(1, otherFlyer, 4m) });
+            // Only virtual accounts' movements: listed, with nothing summed.
+            RepresentativesTests.Movement(Representative("500", "Virtual"), "J5", 3, 9m);
             (string, decimal)[] List(GetAllJunketsRepresentativesInDto filter) =>
                 Representatives.GetAllJunketsRepresentatives.Execute(filter).Values.Single().Select(r => (r.Code, r.DepositAmount)).ToArray();
 
-            Assert.Equal(new[] { ("100", 4m), ("200", 42m) }, List(new GetAllJunketsRepresentativesInDto { Internal = false, Status = true }));
+            Assert.Equal(new[] { ("100", 4m), ("200", 42m), ("500", 0m) }, List(new GetAllJunketsRepresentativesInDto { Internal = false, Status = true }));
             Assert.Equal(new[] { ("200", 42m) }, List(new GetAllJunketsRepresentativesInDto { Code = "200", Internal = false, Status = true }));
             Assert.Equal(new[] { ("100", 4m) }, List(new GetAllJunketsRepresentativesInDto { Name = "Other", Internal = false, Status = true }));
             Assert.Equal(new[] { ("300", 0m) }, List(new GetAllJunketsRepresentativesInDto { Internal = true, Status = true }));
@@ -170,7 +185,10 @@ namespace Bralavia.Business.Junkets.Tests
         [Fact]
         public void GetQueryRepresentatives_carries_the_filters_given_with_quotes_in_a_name_doubled()
         {
-            new Module();
+            var db = new Module();
+            // A representative whose only movement is on an under-age player's account.
+            db.Host($"INSERT INTO ACCOUNTS VALUES (6, 6, 1, 'U', '{Module.Date(Now)}')");
+            Movement(Representative("100", "Grand"), "J1", 6, 30m);
 
             string query = Representatives.GetQueryRepresentatives.Execute(
                 new GetQueryRepresentativesInDto { Code = "100", Name = "O'Neil", Internal = 0, Status = 1 }).Values.Single().Query;
@@ -186,6 +204,8 @@ namespace Bralavia.Business.Junkets.Tests
             {
                 Assert.DoesNotContain(column, open);
             }
+            // The report, run here (SQLite's IFNULL for SQL Server's ISNULL), still lists that representative.
+            Assert.Equal(1, db.Count("(" + open.Replace("ISNULL(", "IFNULL(") + ")"));
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace Bralavia.Business.Junkets.Domain.Entities
         public string PromotionName { get; set; }
 
         /// <summary> Obtenemos/Establecemos el identificador del flag.  </summary>
-        [Column("fl_flag_id", Order = 0, TypeName = "nvarchar")]
+        [Column("fl_flag_id", Order = 0, TypeName = "int")]
         public int FlagId { get; set; }
     }
 }

@@ -42,7 +42,7 @@ namespace Bralavia.Business.Junkets.Adapters.Repositories
                     // Execute select query
                     var parameters = new
                     {
-                        Id = model.Id
+                        pId = model.Id
                     };
                     queryResult = DataAdapterManager.Query(qry.ToString(), parameters, Transaction);
 

@@ -206,12 +206,11 @@ namespace Bralavia.Business.Junkets.Adapters.Repositories
                     sql.AppendLine("           , JR_NAME                                                                                                                   ");
                     sql.AppendLine("           , JR_INTERNAL                                                                                                               ");
                     sql.AppendLine("           , JR_STATUS                                                                                                                 ");
-                    // The commission sum is aliased JR_DEPOSIT_AMOUNT and the stored
-                    // JR_DEPOSIT_AMOUNT column follows it, so two result columns share one name;
-                    // which one ends up in the entity depends on how the mapper treats duplicate
-                    // names.
-                    sql.AppendLine("           , ISNULL(SUM(JCM_AMOUNT),0) AS JR_DEPOSIT_AMOUNT                                                                            ");
-                    sql.AppendLine("           , JR_DEPOSIT_AMOUNT                                                                                                         ");
+                    // The commission sum is aliased JR_DEPOSIT_AMOUNT, so it alone fills the entity's
+                    // deposit amount. ISNULL maps a missing account to 0, so a movement with no
+                    // account is summed; movements on virtual accounts are left out of the sum, and
+                    // a representative with only those still shows, with 0.
+                    sql.AppendLine("           , ISNULL(SUM(CASE WHEN ISNULL(AC_TYPE, 0) NOT IN(@pAccountVirtualCashier, @AccountVirtualTerminal) THEN JCM_AMOUNT END),0) AS JR_DEPOSIT_AMOUNT");
                     sql.AppendLine("           , JR_COMMENT                                                                                                                ");
                     sql.AppendLine("           , JR_CREATION                                                                                                               ");
                     sql.AppendLine("           , JR_UPDATE                                                                                                                 ");
@@ -221,10 +220,6 @@ namespace Bralavia.Business.Junkets.Adapters.Repositories
                     sql.AppendLine(" LEFT JOIN   JUNKETS_COMMISSIONS_MOVEMENTS JCM ON JCM.JCM_FLYER_ID = JF_ID                                                             ");
                     sql.AppendLine(" LEFT JOIN   ACCOUNTS AC ON JCM_ACCOUNT_ID = AC_ACCOUNT_ID                                                                             ");
                     sql.AppendLine("     WHERE   JR_CODE = @pCode                                                                                                          ");
-                    // ISNULL maps a missing account to 0 so rows from the left joins with no
-                    // movement survive the NOT IN; a plain NULL would make NOT IN unknown and drop
-                    // a representative with no movements.
-                    sql.AppendLine("       AND   ISNULL(AC_TYPE, 0) NOT IN(@pAccountVirtualCashier, @AccountVirtualTerminal)                                               ");
                     // Every selected representative column is grouped so that SUM collapses all
                     // movement rows to one row per representative.
                     sql.AppendLine("  GROUP BY   JR.JR_ID,JR.JR_CODE,JR.JR_NAME,JR.JR_INTERNAL,JR.JR_STATUS,JR.JR_DEPOSIT_AMOUNT,JR.JR_COMMENT,JR.JR_CREATION,JR.JR_UPDATE ");
@@ -267,7 +262,10 @@ namespace Bralavia.Business.Junkets.Adapters.Repositories
                     sql.AppendLine("           , JR_NAME                                                       ");
                     sql.AppendLine("           , JR_INTERNAL                                                   ");
                     sql.AppendLine("           , JR_STATUS                                                     ");
-                    sql.AppendLine("           , ISNULL(SUM(JCM_AMOUNT),0) AS JR_DEPOSIT_AMOUNT                ");
+                    // The account types are written in as their integer values, unlike the
+                    // parameters used by GetJunketRepresentativeByCode; as there, only the sum
+                    // leaves out virtual accounts' movements.
+                    sql.AppendLine($"           , ISNULL(SUM(CASE WHEN ISNULL(AC_TYPE, 0) NOT IN({(int)AccountType.AccountVirtualCashier}, {(int)AccountType.AccountVirtualTerminal}) THEN JCM_AMOUNT END),0) AS JR_DEPOSIT_AMOUNT");
                     sql.AppendLine("           , JR_CREATION                                                   ");
                     sql.AppendLine("           , JR_ID                                                         ");
                     sql.AppendLine("      FROM   JUNKETS_REPRESENTATIVES AS JR                                 ");
@@ -278,10 +276,6 @@ namespace Bralavia.Business.Junkets.Adapters.Repositories
                     // WHERE 1 = 1 lets every following condition begin with AND whatever
                     // conditions are appended.
                     sql.AppendLine("     WHERE   1 = 1                                                         ");
-                    // The account types are written in as their integer values, unlike the
-                    // parameters used by GetJunketRepresentativeByCode; ISNULL keeps
-                    // representatives without movements as explained there.
-                    sql.AppendLine($"       AND   ISNULL(AC_TYPE, 0) NOT IN({(int)AccountType.AccountVirtualCashier}, {(int)AccountType.AccountVirtualTerminal})");
 
                     // A null or empty code or name adds no condition, so that field does not
                     // narrow the list.

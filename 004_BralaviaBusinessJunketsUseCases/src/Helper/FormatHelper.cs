@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Threading;
 
 namespace Bralavia.Business.Junkets.UseCases.Helper
 {
@@ -10,13 +9,11 @@ namespace Bralavia.Business.Junkets.UseCases.Helper
         {
             String _str_date;
 
-            // The thread culture is cloned because the current culture's format info may be
-            // read-only, and a shared one must not be changed.
-            DateTimeFormatInfo _custom_format = (DateTimeFormatInfo)Thread.CurrentThread.CurrentCulture.DateTimeFormat.Clone();
+            // The invariant culture is cloned because its format info is read-only; it keeps the
+            // Gregorian calendar and "/" as date separator whatever the thread culture.
+            DateTimeFormatInfo _custom_format = (DateTimeFormatInfo)CultureInfo.InvariantCulture.DateTimeFormat.Clone();
             _custom_format.TimeSeparator = ":";
 
-            // In a custom format, "/" becomes the culture's date separator, so a date can come out
-            // as 2024.03.05 instead of 2024/03/05.
             _str_date = value.ToString("yyyy/MM/dd HH:mm:ss", _custom_format);
 
             _str_date = "CAST('" + _str_date + "' AS DATETIME)";

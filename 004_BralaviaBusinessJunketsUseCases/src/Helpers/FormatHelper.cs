@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Threading;
 
 namespace Bralavia.Business.Junkets.UseCases.Helpers
 {
@@ -15,14 +14,12 @@ namespace Bralavia.Business.Junkets.UseCases.Helpers
         public static string FormatDateDB(DateTime value)
         {
             string result;
-            // The clone is needed because the culture's format info may be read-only; the time
-            // separator is forced to ":".
-            DateTimeFormatInfo dateTimeFormat = (DateTimeFormatInfo)Thread.CurrentThread.CurrentCulture.DateTimeFormat.Clone();
+            // The clone is needed because the invariant culture's format info is read-only; the time
+            // separator is forced to ":". The invariant culture keeps the Gregorian calendar and "/".
+            DateTimeFormatInfo dateTimeFormat = (DateTimeFormatInfo)CultureInfo.InvariantCulture.DateTimeFormat.Clone();
             dateTimeFormat.TimeSeparator = ":";
 
             result = value.ToString("yyyy/MM/dd HH:mm:ss", dateTimeFormat);
-            // The "/" in the pattern uses the culture's date separator, so the literal can differ
-            // by culture.
             result = "CAST('" + result + "' AS DATETIME)";
 
             return result;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Bralavia.Business.Junkets.Enums;
 using Bralavia.Business.Junkets.Interfaces.Dtos.Helpers.In;
 using Bralavia.Business.Junkets.Interfaces.Dtos.Helpers.Out;
 using Bralavia.Business.Junkets.Interfaces.Dtos.JunketsFlyers.In;
@@ -64,6 +65,14 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Helpers
             // if the code already exists
             if(existCodeFrlyerResult.Values.First().Exists)
             {
+                // With no random middle every draw gives this same taken code.
+                if (generateCodeCrockfordBase32InDto.Lenght <= 0)
+                {
+                    response.SetError((int)StatusCodeResult.InvalidInput, StatusCodeResult.InvalidInput.ToString());
+                    this.RollbackTransaction();
+                    return;
+                }
+
                 // while exists data
                 while (existCodeFrlyerResult.Values.First().Exists)
                 {
@@ -74,7 +83,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Helpers
                     code = request.Prefix + generateCodeCrockfordBase32Result.Values.First().Code + request.Sufix;
 
                     // The loop has no attempt limit, so it keeps drawing as long as every
-                    // candidate already exists.
+                    // candidate of a non-empty middle already exists.
                     existCodeFlyerInDto = new ExistCodeFlyerInDto() { Code = code };
 
                     // check if exists data

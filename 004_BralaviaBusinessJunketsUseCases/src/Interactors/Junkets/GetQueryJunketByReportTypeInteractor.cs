@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text;
 using Bralavia.Business.Junkets.Domain.Entities;
 using Bralavia.Business.Junkets.Domain.Entities.Filters.Junkets;
@@ -158,7 +159,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Junkets
 					Query = " AND ";
 				}
 
-				Query += String.Format(" JU_REPRESENTATIVE_ID IN (" + filter + ") ");
+				Query += " JU_REPRESENTATIVE_ID IN (" + String.Join(",", filter.Split(',').Select(long.Parse)) + ") ";
 			}
 
 			return Query;
@@ -175,7 +176,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Junkets
 					Query = " AND ";
 				}
 
-				Query += String.Format(" JU_ID IN (" + filter + ") ");
+				Query += " JU_ID IN (" + String.Join(",", filter.Split(',').Select(long.Parse)) + ") ";
 			}
 
 			return Query;

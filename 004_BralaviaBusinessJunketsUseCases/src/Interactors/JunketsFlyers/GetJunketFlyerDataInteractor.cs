@@ -40,6 +40,11 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
 
             GetJunketFlyerByJunketCodeInDto flyerJunketRequest = new GetJunketFlyerByJunketCodeInDto() { Code = request.FlyerCode, DateFrom = request.DateFrom, DateTo = request.DateTo, FlyerType = request.FlagType };
             var getJunketFlyerByJunketCodeResponse = getJunketFlyerByJunketCodeInteractor.Execute(Context, flyerJunketRequest);
+            if (!getJunketFlyerByJunketCodeResponse.Success)
+            {
+                response.SetError((long)StatusCodeResult.Error, StatusCodeResult.Error.ToString());
+                return;
+            }
             if(getJunketFlyerByJunketCodeResponse.Success && getJunketFlyerByJunketCodeResponse.Values.Any())
             {              
                 // Copies the found flyer onto the existing instance, so FlyerCode and AccountId
@@ -68,7 +73,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
             }
             #endregion
 
-            // The expiry check runs when the code lookup found no flyer for the period (NotFound or a failure).
+            // The expiry check runs when the code lookup found no flyer for the period (NotFound).
             if (!getJunketFlyerByJunketCodeResponse.Values.Any())
             {
                 // IsActiveJunket = false looks the code up without limiting it to active junkets.

@@ -28,8 +28,10 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsRepresentatives
             builder.AppendLine("           , JR_STATUS                                                     ");
             // The LEFT JOINs keep representatives with no junkets, flyers or movements. Their
             // summed amount is NULL, so ISNULL turns it into 0. For example, one with no movements
-            // shows 0; one with movements of 100 and 50 shows 150.
-            builder.AppendLine("           , ISNULL(SUM(JCM_AMOUNT),0) AS JR_DEPOSIT_AMOUNT                ");
+            // shows 0; one with movements of 100 and 50 shows 150. Movements on under-age or
+            // anonymous player accounts are left out of the total, not the representative out of
+            // the report; ISNULL(AC_TYPE, 0) counts a movement with no matched account.
+            builder.AppendLine($"           , ISNULL(SUM(CASE WHEN ISNULL(AC_TYPE, 0) NOT IN({(int)AccountType.ACCOUNT_PLAYER_UNDER_AGE}, {(int)AccountType.ACCOUNT_PLAYER_ANONYMOUS}) THEN JCM_AMOUNT END),0) AS JR_DEPOSIT_AMOUNT");
             builder.AppendLine("           , JR_CREATION                                                   ");
             builder.AppendLine("           , JR_ID                                                         ");
             builder.AppendLine("      FROM   JUNKETS_REPRESENTATIVES AS JR                                 ");
@@ -39,11 +41,6 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsRepresentatives
             builder.AppendLine(" LEFT JOIN   ACCOUNTS AC ON JCM_ACCOUNT_ID = AC_ACCOUNT_ID                 ");
             // "1 = 1" lets every later condition start with AND, whatever filters are added.
             builder.AppendLine("     WHERE   1 = 1                                                         ");
-            // ISNULL(AC_TYPE, 0) keeps rows with no matched account, which the LEFT JOIN fills
-            // with NULL. Without it, NOT IN on NULL would drop them, removing representatives with
-            // no movements. Movements on under-age or anonymous player accounts are left out of
-            // the total.
-            builder.AppendLine($"       AND   ISNULL(AC_TYPE, 0) NOT IN({(int)AccountType.ACCOUNT_PLAYER_UNDER_AGE}, {(int)AccountType.ACCOUNT_PLAYER_ANONYMOUS})");
             if (!string.IsNullOrEmpty(request.Code))
             {
                 // Single quotes are doubled so a value such as O'Neil stays one string literal.
