@@ -28,7 +28,7 @@ namespace Bralavia.Business.Junkets.Tests
             }).Values.Single().Id;
 
         /// <summary>A junket of the representative with one flyer, and one movement of the amount on that account.</summary>
-        private static void Movement(long representativeId, string junket, long account, decimal amount)
+        private static void JunketWithMovement(long representativeId, string junket, long account, decimal amount)
         {
             long flyer = JunketsControllersManager.JunketsFlyersController.AddFlyers.Execute(new AddFlyersInDto
                 { JunketId = Junket(representativeId, junket, -1, 3), Code = "F" + junket, Creation = Now, Update = Now }).Values.Single().Id;
@@ -127,7 +127,7 @@ namespace Bralavia.Business.Junkets.Tests
             long id = Representative("200", "Other", status: false, isInternal: true);
             // A representative whose only movement is on a virtual cashier's account.
             db.Host($"INSERT INTO ACCOUNTS VALUES (2, 4, 1, 'B', '{Module.Date(Now)}')");
-            Movement(Representative("500", "Virtual", deposit: 7m), "J5", 2, 9m);
+            JunketWithMovement(Representative("500", "Virtual", deposit: 7m), "J5", 2, 9m);
 
             var found = Representatives.GetJunketRepresentativeByCode.Execute(new GetJunketRepresentativeByCodeInDto { Code = "200" });
             var unknown = Representatives.GetJunketRepresentativeByCode.Execute(new GetJunketRepresentativeByCodeInDto { Code = "300" });
@@ -157,7 +157,7 @@ namespace Bralavia.Business.Junkets.Tests
             JunketsControllersManager.JunketsCommissionsMovementsController.AddJunketsCommissionsMovements.Execute(new[]
                 { Movement(1, grandFlyer, 30m), Movement(1, grandFlyer, 12m), Movement(2, grandFlyer, 500m), Movement(3, grandFlyer, 700m), Movement(1, otherFlyer, 4m) });
             // Only virtual accounts' movements: listed, with nothing summed.
-            RepresentativesTests.Movement(Representative("500", "Virtual"), "J5", 3, 9m);
+            JunketWithMovement(Representative("500", "Virtual"), "J5", 3, 9m);
             (string, decimal)[] List(GetAllJunketsRepresentativesInDto filter) =>
                 Representatives.GetAllJunketsRepresentatives.Execute(filter).Values.Single().Select(r => (r.Code, r.DepositAmount)).ToArray();
 
@@ -188,7 +188,7 @@ namespace Bralavia.Business.Junkets.Tests
             var db = new Module();
             // A representative whose only movement is on an under-age player's account.
             db.Host($"INSERT INTO ACCOUNTS VALUES (6, 6, 1, 'U', '{Module.Date(Now)}')");
-            Movement(Representative("100", "Grand"), "J1", 6, 30m);
+            JunketWithMovement(Representative("100", "Grand"), "J1", 6, 30m);
 
             string query = Representatives.GetQueryRepresentatives.Execute(
                 new GetQueryRepresentativesInDto { Code = "100", Name = "O'Neil", Internal = 0, Status = 1 }).Values.Single().Query;

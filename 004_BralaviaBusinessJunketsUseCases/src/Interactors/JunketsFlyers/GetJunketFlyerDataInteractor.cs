@@ -45,7 +45,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
                 response.SetError((long)StatusCodeResult.Error, StatusCodeResult.Error.ToString());
                 return;
             }
-            if(getJunketFlyerByJunketCodeResponse.Success && getJunketFlyerByJunketCodeResponse.Values.Any())
+            if(getJunketFlyerByJunketCodeResponse.Values.Any())
             {              
                 // Copies the found flyer onto the existing instance, so FlyerCode and AccountId
                 // survive unless the mapping overwrites them.
