@@ -6,7 +6,7 @@ using Bralavia.Core.Interfaces;
 
 namespace Bralavia.Business.Junkets.Interfaces.Controllers;
 
-[JetBrains.Annotations.PublicAPI]
+[PublicAPI]
 public interface IHelpersController
 {
     /// <summary>

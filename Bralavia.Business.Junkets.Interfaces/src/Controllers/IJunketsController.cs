@@ -9,7 +9,7 @@ namespace Bralavia.Business.Junkets.Interfaces.Controllers;
 /// <summary>
 /// Covers core junket operations and, in the JunketData region, the separate junket data record.
 /// </summary>
-[JetBrains.Annotations.PublicAPI]
+[PublicAPI]
 public interface IJunketsController
 {
     [PublicAPI] IInteractor<AddJunketsInDto, AddJunketsOutDto> AddJunkets { get; }

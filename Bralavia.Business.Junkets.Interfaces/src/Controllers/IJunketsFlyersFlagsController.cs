@@ -11,7 +11,7 @@ namespace Bralavia.Business.Junkets.Interfaces.Controllers;
 /// <summary>
 /// Add takes a sequence so one call can attach several flags.
 /// </summary>
-[JetBrains.Annotations.PublicAPI]
+[PublicAPI]
 public interface IJunketsFlyersFlagsController
 {
     [PublicAPI] IInteractor<IEnumerable<AddJunketsFlyersFlagsInDto>, AddJunketsFlyersFlagsOutDto> AddFlagsInteractor { get; }

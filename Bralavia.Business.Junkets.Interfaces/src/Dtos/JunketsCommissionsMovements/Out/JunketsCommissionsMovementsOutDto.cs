@@ -11,8 +11,7 @@ namespace Bralavia.Business.Junkets.Interfaces.Dtos.JunketsCommissionsMovements.
     }
 
     /// <summary>
-    /// Type and Status are plain Int32 values with no enum in these files, so their meaning lives
-    /// with the implementation.
+    /// Type and Status are stored as plain Int32 values.
     /// </summary>
     public class GetJunketsCommissionsMovementsOutDto
     {

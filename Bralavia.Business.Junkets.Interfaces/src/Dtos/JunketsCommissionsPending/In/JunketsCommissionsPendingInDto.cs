@@ -5,8 +5,7 @@ namespace Bralavia.Business.Junkets.Interfaces.Dtos.JunketsCommissionsPending.In
     public class AddJunketsCommissionsPendingInDto
     {
         /// <summary>
-        /// Id is set by the caller on add, and no separate add result type is declared in this
-        /// file.
+        /// Id is set by the caller on add.
         /// </summary>
         public long Id { get; set; }
 

@@ -33,7 +33,7 @@ namespace Bralavia.Business.Junkets.Interfaces.Dtos.JunketsFlyers.Out
         public DateTime? Creation { get; set; }
         public DateTime? Update { get; set; }
         /// <summary>
-        /// Only this flyer result carries the promotion name; the input flyer shapes do not.
+        /// Name of the flyer's promotion; the input flyer shapes do not carry it.
         /// </summary>
         public string PromotionName { get; set; }
     }
