@@ -64,7 +64,6 @@ namespace Bralavia.Business.Junkets.Adapters.Controllers
             GetJunketsCommissionsMovements = getJunketsCommissionsMovementsInteractor ?? throw new ArgumentNullException(nameof(getJunketsCommissionsMovementsInteractor));
             UpdateJunketsCommissionsMovements = updateJunketsCommissionsMovementsInteractor ?? throw new ArgumentNullException(nameof(updateJunketsCommissionsMovementsInteractor));
             RemoveJunketsCommissionsMovements = removeJunketsCommissionsMovementsInteractor ?? throw new ArgumentNullException(nameof(removeJunketsCommissionsMovementsInteractor));
-            RemoveJunketsCommissionsMovements = removeJunketsCommissionsMovementsInteractor ?? throw new ArgumentNullException(nameof(removeJunketsCommissionsMovementsInteractor));
             HasVisitToday = hasVisitToday ?? throw new ArgumentNullException(nameof(hasVisitToday));
             GetJunketComissionsMovementsByOperationId = getJunketComissionsMovementsByOperationId ?? throw new ArgumentNullException(nameof(getJunketComissionsMovementsByOperationId));
             HasEnrolledMovement = hasEnrolledMovement ?? throw new ArgumentNullException(nameof(hasEnrolledMovement));

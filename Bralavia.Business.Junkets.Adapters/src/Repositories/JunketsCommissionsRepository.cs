@@ -140,7 +140,7 @@ namespace Bralavia.Business.Junkets.Adapters.Repositories
 
                     // An empty collection updates nothing; the success flag is still set.
                     DataAdapterManager.BatchUpdate(querySql.ToString(), allParams, (IEnumerable<JunketsCommissions>)m, Transaction);
-                    ((RepositoryResult)repositoryResult).SetSuccess();
+                    repositoryResult.SetSuccess();
                 }
                 catch (Exception ex)
                 {

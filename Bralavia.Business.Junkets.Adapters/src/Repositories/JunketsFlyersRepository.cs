@@ -332,7 +332,7 @@ namespace Bralavia.Business.Junkets.Adapters.Repositories
                     {
                         DateFrom = filter.DateFrom,
                         DateTo = filter.DateTo,
-                        FlyerType = (int)filter.FlyerType,
+                        FlyerType = filter.FlyerType,
                         Code = filter.Code
                     };
                     queryResult = new DataAdapterManager<JunketsFlyersExt>().Query(qry.ToString(), parameters, Transaction);

@@ -302,7 +302,7 @@ namespace Bralavia.Business.Junkets.Adapters.Repositories
                     // value rather than an explicit false.
                     selectResults = DataAdapterManager.ExecuteScalar<bool>(querySql.ToString(), parameters, Transaction);
                     repositoryResult.SetSuccess(selectResults.Values);
-                    ((RepositoryResult)repositoryResult).SetSuccess();
+                    repositoryResult.SetSuccess();
                 }
                 catch (Exception ex)
                 {
