@@ -59,11 +59,11 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Helpers
 
             // Prefix and Sufix must be non-null; with Lenght 10, Prefix "JK" and Sufix "X", the
             // random middle is 7 characters.
-            IRequestResult<ExistCodeFlyerOutDto> existCodeFrlyerResult = ExistCodeFlyerInteractor.Execute(Context, existCodeFlyerInDto);
+            IRequestResult<ExistCodeFlyerOutDto> existCodeFlyerResult = ExistCodeFlyerInteractor.Execute(Context, existCodeFlyerInDto);
 
             
             // if the code already exists
-            if(existCodeFrlyerResult.Values.First().Exists)
+            if(existCodeFlyerResult.Values.First().Exists)
             {
                 // With no random middle every draw gives this same taken code.
                 if (generateCodeCrockfordBase32InDto.Lenght <= 0)
@@ -74,7 +74,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Helpers
                 }
 
                 // while exists data
-                while (existCodeFrlyerResult.Values.First().Exists)
+                while (existCodeFlyerResult.Values.First().Exists)
                 {
                     // try again (generate new code crockfordbase32)
                     generateCodeCrockfordBase32Result = GenerateCodeCrockfordBase32Interactor.Execute(Context, generateCodeCrockfordBase32InDto);
@@ -87,7 +87,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Helpers
                     existCodeFlyerInDto = new ExistCodeFlyerInDto() { Code = code };
 
                     // check if exists data
-                    existCodeFrlyerResult = ExistCodeFlyerInteractor.Execute(Context, existCodeFlyerInDto);
+                    existCodeFlyerResult = ExistCodeFlyerInteractor.Execute(Context, existCodeFlyerInDto);
                 }
             }
             

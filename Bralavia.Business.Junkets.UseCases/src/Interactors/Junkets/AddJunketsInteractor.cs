@@ -42,7 +42,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Junkets
         {
             BeginTransaction();
 
-            var junket = Mapper.Map<Domain.Entities.Junkets>(request); ;
+            var junket = Mapper.Map<Domain.Entities.Junkets>(request);
             var result = _junketsRepository.Add(junket);
 
             if (result.Success)

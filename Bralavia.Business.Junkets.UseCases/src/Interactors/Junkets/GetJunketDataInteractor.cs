@@ -50,12 +50,10 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Junkets
                                        IInteractor<GetFlyersByJunketIdInDto, GetFlyersByJunketIdOutDto> getFlyersByJunketIdInteractor)
                                        : base(unitOfWorkFactory, junketByIdInteractor, getJunketsCommissionsByJunketIdInteractor, getJunketRepresentativeByJunketIdInteractor, getFlyersByJunketIdInteractor)
         {
-            var _mapperConfiguration = new MapperConfiguration(cfg =>
+            Mapper = new MapperConfiguration(cfg =>
             {
                 cfg.AddProfile<JunketsInteractorProfile>();
-            });
-
-            Mapper = _mapperConfiguration.CreateMapper();
+            }).CreateMapper();
         }
 
         protected override void OnExecute(GetJunketDataInDto request, IRequestResultBuilder<GetJunketDataOutDto> response)

@@ -34,12 +34,10 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Junkets
                                            IInteractor<IEnumerable<UpdateJunketsCommissionsInDto>, UpdateJunketsCommissionsOutDto> updateJunketsCommissionsInteractor)
                                            : base(unitOfWorkFactory, updateJunketsInteractor, updateJunketsCommissionsInteractor)
         {
-            var _mapperConfiguration = new MapperConfiguration(cfg =>
+            Mapper = new MapperConfiguration(cfg =>
             {
                 cfg.AddProfile<JunketsInteractorProfile>();
-            });
-
-            Mapper = _mapperConfiguration.CreateMapper();
+            }).CreateMapper();
         }
 
         protected override void OnExecute(UpdateJunketsDataInDto request, IRequestResultBuilder<UpdateJunketsDataOutDto> response)

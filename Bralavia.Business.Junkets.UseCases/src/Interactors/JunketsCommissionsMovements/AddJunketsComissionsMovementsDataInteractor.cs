@@ -29,7 +29,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
         public AddJunketsComissionsMovementsDataInteractor(IUnitOfWorkFactory unitOfWorkFactory,
             IInteractor<GetCommissionsByFlyerIdInDto, GetCommissionsByFlyerIdOutDto> getCommissionsByFlyerId,
             IInteractorAction<IEnumerable<AddJunketsCommissionsMovementsInDto>> addJunketsCommissionsMovementsInteractor)
-            : base(unitOfWorkFactory, new object[] { getCommissionsByFlyerId, addJunketsCommissionsMovementsInteractor })
+            : base(unitOfWorkFactory, getCommissionsByFlyerId, addJunketsCommissionsMovementsInteractor)
         {
             mapper = new MapperConfiguration(cfg => cfg.AddProfile<JunketsCommissionsMovementsInteractorProfile>()).CreateMapper();
         }
@@ -56,7 +56,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
             var getCommissionsByFlyerIdResponseOutDtos = responseGetComissionsByFlyerId.Values.ToList();
             // For NORMAL, VARIABLE and EXTRA types the amount recorded is the fixed value; any
             // other type keeps the CommissionAmount it arrived with.
-            getCommissionsByFlyerIdResponseOutDtos.ToList().ForEach(c =>
+            getCommissionsByFlyerIdResponseOutDtos.ForEach(c =>
             {
                 switch (c.Type)
                 {
@@ -95,11 +95,11 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
                 });
             }
 
-            var ensRquestResult = addJunketsCommissionsMovementsInteractor.Execute(Context, addJunketsCommissionsMovementsInDtos);
+            var addMovementsResult = addJunketsCommissionsMovementsInteractor.Execute(Context, addJunketsCommissionsMovementsInDtos);
 
             // A failed batch rolls back the whole transaction, so no partial set of movements is
             // kept.
-            if (!ensRquestResult.Success)
+            if (!addMovementsResult.Success)
             {
                 response.SetError((int)StatusCodeResult.Error, StatusCodeResult.Error.ToString());
                 RollbackTransaction();

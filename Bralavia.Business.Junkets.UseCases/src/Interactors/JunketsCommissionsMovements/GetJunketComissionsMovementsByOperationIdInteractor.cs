@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Bralavia.Business.Junkets.UseCases.Mappers;
 
@@ -21,7 +22,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
         private IJunketsCommissionsMovementsRepository junketsCommissionsMovementsRepository => GetRepository<IJunketsCommissionsMovementsRepository>();
         public GetJunketComissionsMovementsByOperationIdInteractor(IUnitOfWorkFactory unitOfWorkFactory,
             IJunketsCommissionsMovementsRepository entityRepository)
-            : base(unitOfWorkFactory, new object[] { entityRepository })
+            : base(unitOfWorkFactory, entityRepository)
         {
             mapper = new MapperConfiguration(cfg => cfg.AddProfile<JunketsCommissionsMovementsInteractorProfile>()).CreateMapper();
         }
@@ -35,7 +36,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
             {
                 if (output.Values.Any())
                 {
-                    response.AddValue(mapper.Map<System.Collections.Generic.IEnumerable<GetJunketComissionsMovementsByOperationIdOutDto>>(output.Values));
+                    response.AddValue(mapper.Map<IEnumerable<GetJunketComissionsMovementsByOperationIdOutDto>>(output.Values));
 
                     // Unlike the other lookups here, a non-empty result sets the Ok status
                     // explicitly rather than using the default success.

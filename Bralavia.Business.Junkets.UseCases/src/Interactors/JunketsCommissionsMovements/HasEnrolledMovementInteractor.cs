@@ -1,4 +1,6 @@
 using System.Linq;
+using AutoMapper;
+using Bralavia.Business.Junkets.Enums;
 using Bralavia.Business.Junkets.Domain.Entities.Filters.JunketsComissionsMovements;
 using Bralavia.Business.Junkets.Interfaces.Dtos.JunketsCommissionsMovements.In;
 using Bralavia.Business.Junkets.Interfaces.Dtos.JunketsCommissionsMovements.Out;
@@ -15,13 +17,13 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
     /// </summary>
     public class HasEnrolledMovementInteractor : Interactor<HasEnrolledMovementInDto, HasEnrolledMovementOutDto>
     {
-        private readonly AutoMapper.IMapper mapper;
+        private readonly IMapper mapper;
         private IJunketsCommissionsMovementsRepository junketsCommissionsMovementsRepository => GetRepository<IJunketsCommissionsMovementsRepository>();
         public HasEnrolledMovementInteractor(IUnitOfWorkFactory unitOfWorkFactory,
             IJunketsCommissionsMovementsRepository entityRepository)
-            : base(unitOfWorkFactory, new object[] { entityRepository })
+            : base(unitOfWorkFactory, entityRepository)
         {
-            mapper = new AutoMapper.MapperConfiguration(cfg => cfg.AddProfile<JunketsCommissionsMovementsInteractorProfile>()).CreateMapper();
+            mapper = new MapperConfiguration(cfg => cfg.AddProfile<JunketsCommissionsMovementsInteractorProfile>()).CreateMapper();
         }
 
         protected override void OnExecute(HasEnrolledMovementInDto request, IRequestResultBuilder<HasEnrolledMovementOutDto> response)
@@ -44,12 +46,12 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
                 }
                 else
                 {
-                    response.SetSuccess((int)Enums.StatusCodeResult.NotFound, Enums.StatusCodeResult.NotFound.ToString());
+                    response.SetSuccess((int)StatusCodeResult.NotFound, StatusCodeResult.NotFound.ToString());
                 }
             }
             else
             {
-                response.SetError((int)Bralavia.Business.Junkets.Enums.StatusCodeResult.Error, Bralavia.Business.Junkets.Enums.StatusCodeResult.Error.ToString());
+                response.SetError((int)StatusCodeResult.Error, StatusCodeResult.Error.ToString());
             }
 
             // Committed on every path because the check does not modify data.

@@ -54,8 +54,8 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsMovem
 
             // The request is mapped to the repository's filter type through the shared
             // commissions-movements profile, so that profile must define this mapping.
-            var entity = _mapper.Map<HasVisitsTodayFilter>(request);
-            var result = _junketsCommissionsMovementsRepository.HasVisitToday(entity);
+            var filter = _mapper.Map<HasVisitsTodayFilter>(request);
+            var result = _junketsCommissionsMovementsRepository.HasVisitToday(filter);
             if (result.Success)
             {
                 // Only the first value is used. If the repository returns no values, HasVisit

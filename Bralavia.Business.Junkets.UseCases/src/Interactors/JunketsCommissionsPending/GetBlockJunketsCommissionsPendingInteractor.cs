@@ -1,10 +1,12 @@
 using AutoMapper;
+using System.Collections.Generic;
 using System.Linq;
 using Bralavia.Business.Junkets.Enums;
 using Bralavia.Business.Junkets.Interfaces.Dtos.JunketsCommissionsPending.Out;
 using Bralavia.Business.Junkets.Interfaces.Repositories;
 using Bralavia.Business.Junkets.UseCases.Mappers;
 using Bralavia.Core.Infrastructure.DataAccess.Interfaces;
+using Bralavia.Core.Infrastructure.DataAccess.Interfaces.Base;
 using Bralavia.Core.Infrastructure.Interactors;
 using Bralavia.Core.UseCases.Interfaces;
 
@@ -33,13 +35,13 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsPendi
         {
             BeginTransaction();
 
-            Core.Infrastructure.DataAccess.Interfaces.Base.RepositoryResult<Domain.Entities.JunketsCommissionsPending> result = junketsCommissionsPendingRepository.GetBlockJunketsCommissionsPending();
+            RepositoryResult<Domain.Entities.JunketsCommissionsPending> result = junketsCommissionsPendingRepository.GetBlockJunketsCommissionsPending();
 
             if (result.Success)
             {
                 if (result.Values.Any())
                 {
-                    response.AddValue(mapper.Map<System.Collections.Generic.IEnumerable<GetBlockJunketsCommissionsPendingOutDto>>(result.Values));
+                    response.AddValue(mapper.Map<IEnumerable<GetBlockJunketsCommissionsPendingOutDto>>(result.Values));
 
                     response.SetSuccess();
                 }

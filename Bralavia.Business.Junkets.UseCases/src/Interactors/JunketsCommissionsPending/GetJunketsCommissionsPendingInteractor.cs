@@ -1,4 +1,5 @@
 using AutoMapper;
+using System.Collections.Generic;
 using System.Linq;
 using Bralavia.Business.Junkets.Domain.Entities;
 using Bralavia.Business.Junkets.Enums;
@@ -40,7 +41,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsCommissionsPendi
                 // distinguish "absent" from "failed" by status code.
                 if (result.Values.Any())
                 {
-                    response.AddValue(Mapper.Map<System.Collections.Generic.IEnumerable<GetJunketsCommissionsPendingOutDto>>(result.Values));
+                    response.AddValue(Mapper.Map<IEnumerable<GetJunketsCommissionsPendingOutDto>>(result.Values));
 
                     response.SetSuccess();
                 }

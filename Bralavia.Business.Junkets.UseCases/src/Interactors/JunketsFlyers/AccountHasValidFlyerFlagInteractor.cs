@@ -33,11 +33,11 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
         {
             BeginTransaction();
 
-            AccountHasValidFlyerFlagFilter AccountHasValidFlyerFlagFilter
+            AccountHasValidFlyerFlagFilter accountHasValidFlyerFlagFilter
                 = mapper.Map<AccountHasValidFlyerFlagFilter>(request);
 
             RepositoryResult<bool> flag =
-                junketsFlyersRepository.AccountHasValidFlyerFlag(AccountHasValidFlyerFlagFilter);
+                junketsFlyersRepository.AccountHasValidFlyerFlag(accountHasValidFlyerFlagFilter);
 
             if (flag.Success)
             {

@@ -34,8 +34,8 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
         protected override void OnExecute(GetFlyersByJunketIdInDto request, IRequestResultBuilder<GetFlyersByJunketIdOutDto> response)
         {
             BeginTransaction();
-            SetFlyersToJunketFilter fil = Mapper.Map<SetFlyersToJunketFilter>(request);
-            RepositoryResult<Bralavia.Business.Junkets.Domain.Entities.JunketsFlyers> repositoryFlyerResult = _junketsFlyersRepository.GetFlyersToJunket(fil);
+            SetFlyersToJunketFilter filter = Mapper.Map<SetFlyersToJunketFilter>(request);
+            RepositoryResult<Bralavia.Business.Junkets.Domain.Entities.JunketsFlyers> repositoryFlyerResult = _junketsFlyersRepository.GetFlyersToJunket(filter);
             if (repositoryFlyerResult.Success)
             {
                 if (repositoryFlyerResult.Values.Any())

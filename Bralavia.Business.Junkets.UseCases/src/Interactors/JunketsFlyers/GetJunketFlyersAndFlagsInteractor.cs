@@ -26,7 +26,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
         /// A separate mapper is needed because flag DTOs are mapped by
         /// JunketsFlyersFlagsInteractorProfile, not by the flyers profile.
         /// </summary>
-        private readonly IMapper Mapper2;
+        private readonly IMapper FlagsMapper;
         private IInteractor<GetJunketsFlyersByIdInDto, GetJunketsFlyersByIdOutDto> _getFlyersByIdInteractor 
             => GetInteractor<IInteractor<GetJunketsFlyersByIdInDto, GetJunketsFlyersByIdOutDto>>();
         private IInteractor<GetJunketsFlyersFlagsByFlyerIdInDto,GetJunketsFlyersFlagsByFlyerIdOutDto> _getFlagsByFlyerIdInteractor 
@@ -36,15 +36,15 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
             IInteractor<GetJunketsFlyersByIdInDto,
                 GetJunketsFlyersByIdOutDto> getFlyersByIdInteractor,
             IInteractor<GetJunketsFlyersFlagsByFlyerIdInDto,
-                GetJunketsFlyersFlagsByFlyerIdOutDto> getGetFlagsByFlyerIdInteractor )
-            : base(unitOfWorkFactory, getFlyersByIdInteractor,getGetFlagsByFlyerIdInteractor)
+                GetJunketsFlyersFlagsByFlyerIdOutDto> getFlagsByFlyerIdInteractor )
+            : base(unitOfWorkFactory, getFlyersByIdInteractor,getFlagsByFlyerIdInteractor)
         {
             Mapper = new MapperConfiguration(cfg =>
             {
                 cfg.AddProfile(new JunketsFlyersInteractorProfile());
             }).CreateMapper();
 
-            Mapper2 = new MapperConfiguration(cfg =>
+            FlagsMapper = new MapperConfiguration(cfg =>
             {
                 cfg.AddProfile(new JunketsFlyersFlagsInteractorProfile());
             }).CreateMapper();
@@ -79,7 +79,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
             {
                 flyerResult = Mapper.Map<GetJunketFlyersAndFlagsOutDto>(flyerGetResponse.Values.First());
                 // An empty flag list maps to an empty sequence, not null.
-                flyerResult.JunketsFlyersFlags = Mapper2.Map<IEnumerable<GetJunketFlyersAndFlagsByIdOutDto>>(flagGetResponse.Values);
+                flyerResult.JunketsFlyersFlags = FlagsMapper.Map<IEnumerable<GetJunketFlyersAndFlagsByIdOutDto>>(flagGetResponse.Values);
                 response.AddValue(flyerResult);
                 response.SetSuccess();
                 CommitTransaction();

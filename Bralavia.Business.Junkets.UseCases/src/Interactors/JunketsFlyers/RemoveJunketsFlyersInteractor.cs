@@ -33,10 +33,10 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
             BeginTransaction();
 
             var junketFlyers = Mapper.Map<Bralavia.Business.Junkets.Domain.Entities.JunketsFlyers>(request);
-            var afterUpdate = _junketsFlyersRepository.Delete(junketFlyers);
+            var afterDelete = _junketsFlyersRepository.Delete(junketFlyers);
 
             // A failed delete is rolled back and only the generic Error code is reported.
-            if(!afterUpdate.Success)
+            if(!afterDelete.Success)
             {
                 RollbackTransaction();
                 response.SetError((int)StatusCodeResult.Error, StatusCodeResult.Error.ToString());

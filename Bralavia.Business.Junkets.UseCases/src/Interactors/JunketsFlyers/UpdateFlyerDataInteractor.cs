@@ -63,8 +63,8 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsFlyers
 
             // Each nested interactor gets this Context, so its work joins the transaction opened
             // above.
-            var afterinsertflagresult = _addFlagsInteractor.Execute(Context, Mapper.Map<IEnumerable<AddJunketsFlyersFlagsInDto>>(request.Flags));
-            if (!afterinsertflagresult.Success)
+            var afterInsertFlagResult = _addFlagsInteractor.Execute(Context, Mapper.Map<IEnumerable<AddJunketsFlyersFlagsInDto>>(request.Flags));
+            if (!afterInsertFlagResult.Success)
             {
                 RollbackTransaction();
                 response.SetError((int)StatusCodeResult.Error, "Error in add flags linked on flyer");

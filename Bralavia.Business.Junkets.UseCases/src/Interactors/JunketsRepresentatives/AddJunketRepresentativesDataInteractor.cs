@@ -23,10 +23,10 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsRepresentatives
 
         public AddJunketRepresentativesDataInteractor(
             IUnitOfWorkFactory unitOfWorkFactory,
-            IInteractor<ExistsJunketsRepresentativesInDto, ExistsJunketsRepresentativesOutDto> existJunketInteractor,
-            IInteractor<AddJunketsRepresentativesInDto, AddJunketsRepresentativesOutDto> addJunketInteractor
+            IInteractor<ExistsJunketsRepresentativesInDto, ExistsJunketsRepresentativesOutDto> existsJunketsRepresentativesInteractor,
+            IInteractor<AddJunketsRepresentativesInDto, AddJunketsRepresentativesOutDto> addJunketsRepresentativesInteractor
         )
-                : base(unitOfWorkFactory, existJunketInteractor, addJunketInteractor)
+                : base(unitOfWorkFactory, existsJunketsRepresentativesInteractor, addJunketsRepresentativesInteractor)
         {
             Mapper = new MapperConfiguration(
                     cfg =>

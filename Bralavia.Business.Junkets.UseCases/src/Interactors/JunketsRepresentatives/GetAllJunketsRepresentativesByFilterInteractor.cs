@@ -42,7 +42,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsRepresentatives
                 {
                     response.AddValue(Mapper.Map<IEnumerable<GetAllJunketsRepresentativesOutDto>>(queryResult.Values));
                 }
-                ((IRequestResultBuilder)response).SetSuccess();
+                response.SetSuccess();
             }
             else
             {

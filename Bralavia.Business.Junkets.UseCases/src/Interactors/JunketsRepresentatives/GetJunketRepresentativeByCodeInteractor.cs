@@ -41,7 +41,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.JunketsRepresentatives
                 {
                     response.AddValue(Mapper.Map<IEnumerable<GetJunketRepresentativeByCodeOutDto>>(queryResult.Values));
                 }
-                ((IRequestResultBuilder)response).SetSuccess();
+                response.SetSuccess();
             }
             else
             {

@@ -92,7 +92,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Processes
 
             }
             // Request fields are copied by hand, not mapped.
-            var input2 = new ProcessCommissionsCustomerAndEnrolledInDto()
+            var processCommissionsInDto = new ProcessCommissionsCustomerAndEnrolledInDto()
             {
                 AccountId = request.AccountId,
                 FirstFlyer = request.FirstFlyer,
@@ -103,7 +103,7 @@ namespace Bralavia.Business.Junkets.UseCases.Interactors.Processes
 
 
 
-            var resultProcess = processCommissionsCustomerAndEnrolledInteractor.Execute(Context, input2);
+            var resultProcess = processCommissionsCustomerAndEnrolledInteractor.Execute(Context, processCommissionsInDto);
 
             // Any failure here comes back as InvalidInput, whatever the inner interactor reported.
             if (!resultProcess.Success)
